@@ -4,11 +4,8 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using Application = UnityEngine.Application;
 using Debug = UnityEngine.Debug;
-using DG.Tweening;
-using GameBoard;
 using Newtonsoft.Json;
 using System.Net.Http;
 using TMPro;
@@ -500,10 +497,9 @@ public class App : MonoBehaviour
             parse_ev.header = ev.header;
             parse_ev.body = proto;
 
-            // A ParseProtoEvent is built from the decoded proto, but the original RecvProtoEvent
-            // is what gets posted back to the loop, so handlers bound to id 1 receive this raw
-            // event again on a later pass of UpdateEvent.
-            Instance.PostEvent(ev);
+            // The decoded proto goes back to the loop as a ParseProtoEvent (id 2); the raw
+            // RecvProtoEvent is not posted again, so handlers bound to id 1 see it only once.
+            Instance.PostEvent(parse_ev);
             Debuger.Log(DebugLogEnum.COMMON, "recv packet " + proto.ToString());
         }
     }
@@ -520,6 +516,14 @@ public class App : MonoBehaviour
     public void RemoveEvent(int id, Delegate del)
     {
         m_eventLoop.RemoveEvent(id, del);
+    }
+    public void AddEvent<T>(int id, Action<T> del) where T : BaseEvent
+    {
+        AddEvent(id, (Delegate)del);
+    }
+    public void RemoveEvent<T>(int id, Action<T> del) where T : BaseEvent
+    {
+        RemoveEvent(id, (Delegate)del);
     }
     public void RemoveAllEvent(int id)
     {

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using PBMessage;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
-using AntDesign;
 using Newtonsoft.Json;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using AntDesign;
 using TMPro;
-using PBMessage;
 using UnityEngine.EventSystems;
 
 /// <summary>

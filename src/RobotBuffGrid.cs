@@ -1,5 +1,3 @@
-using AntDesign;
-using PBMessage;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using AntDesign;
 using System;
 using TMPro;
 using UnityEngine;

@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.AddressableAssets;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using DG.Tweening;
 
 /// <summary>
 /// Per-robot referee panel: shows name, check-in, level, experience and barrel temperature, and

@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.AddressableAssets;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using DG.Tweening;
 
 /// <summary>
 /// Shows a robot's HP, chassis power and shooter limits, and lets the operator choose chassis and

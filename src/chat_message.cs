@@ -1,4 +1,3 @@
-using JetBrains.Annotations;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using UnityEngine;

@@ -1,0 +1,4 @@
+public enum ENUM_TEAM_TYPE
+{
+    TEAM_TYPE_RED = TeamIDType.TeamRed,
+}

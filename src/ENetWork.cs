@@ -1,0 +1,12 @@
+/// <summary>
+/// Link states of Network.
+/// </summary>
+public static class ENetWork
+{
+    public enum NetWorkState
+    {
+        Disconnect,
+        Connecting,
+        Connected,
+    }
+}

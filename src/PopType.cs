@@ -1,0 +1,7 @@
+/// <summary>
+/// 弹窗类型
+/// </summary>
+public enum PopType
+{
+    ServerUIPop,
+}

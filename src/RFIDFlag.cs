@@ -1,0 +1,7 @@
+/// <summary>
+/// Values of S1BattleProtoRFIDNotify.flag.
+/// </summary>
+public enum RFIDFlag
+{
+    IDENTIFIED = 1,
+}

@@ -1,0 +1,5 @@
+public enum YesOrNo
+{
+    NO = 0,
+    YES = 1,
+}

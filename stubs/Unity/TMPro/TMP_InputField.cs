@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine: a TextMeshPro input field.
+using UnityEngine.UI;
+
+namespace TMPro
+{
+    public class TMP_InputField : Selectable
+    {
+        public enum ContentType
+        {
+            Standard,
+            Autocorrected,
+            IntegerNumber,
+            DecimalNumber,
+            Alphanumeric,
+            Name,
+            EmailAddress,
+            Password,
+            Pin,
+            Custom
+        }
+
+        public string text { get; set; } = "";
+
+        public ContentType contentType { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine: the data of a pointer event.
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public enum InputButton
+        {
+            Left,
+            Right,
+            Middle
+        }
+
+        public InputButton button { get; set; }
+    }
+}

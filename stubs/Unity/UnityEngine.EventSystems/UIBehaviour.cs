@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine: the base of the UI components.
+namespace UnityEngine.EventSystems
+{
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        protected virtual void Awake()
+        {
+        }
+
+        protected virtual void Start()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine: a clickable UI button.
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
+    }
+}

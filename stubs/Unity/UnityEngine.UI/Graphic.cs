@@ -1,0 +1,38 @@
+// Stand-in for the Unity engine: the base of drawn UI elements.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UIBehaviour
+    {
+        public Color color { get; set; } = Color.white;
+
+        public RectTransform rectTransform
+        {
+            get { return (RectTransform)transform; }
+        }
+
+        /// <summary>
+        /// OnPopulateMesh runs on the next frame step while the object is active.
+        /// </summary>
+        public void SetVerticesDirty()
+        {
+            PlayerLoop.MarkDirty(this);
+        }
+
+        public Rect GetPixelAdjustedRect()
+        {
+            return rectTransform.rect;
+        }
+
+        protected virtual void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+        }
+
+        internal void Rebuild()
+        {
+            OnPopulateMesh(new VertexHelper());
+        }
+    }
+}
