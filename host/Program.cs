@@ -1,0 +1,1 @@
+public static class Program { public static void Main() { UnityEngine.PlayerLoop.Reset(); SceneBuilder.Build(); for (int i = 0; i < 200; i++) UnityEngine.PlayerLoop.Step(1f/60); UnityEngine.PlayerLoop.Reset(); } }

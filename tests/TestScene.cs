@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The referee screen as the host builds it, run frame by frame, with the GM orders that App.Send
+/// hands to the network and the messages PanelBase receives.
+/// </summary>
+public static class TestScene
+{
+    public const float Frame = 1f / 60;
+
+    /// <summary>
+    /// A clean scene built by the host's SceneBuilder, after a few frames.
+    /// </summary>
+    public static GameObject Start()
+    {
+        PlayerLoop.Reset();
+        GameObject root = SceneBuilder.Build();
+        Step(3);
+        return root;
+    }
+
+    public static void Step(int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            PlayerLoop.Step(Frame);
+        }
+    }
+
+    public static void Wait(float seconds)
+    {
+        Step((int)Math.Ceiling(seconds / Frame));
+    }
+
+    /// <summary>
+    /// The text of every GM order App.Send posts from now on (SendProtoEvent, id 0).
+    /// </summary>
+    public static List<string> CaptureGM()
+    {
+        List<string> orders = new List<string>();
+        App.Instance.AddEvent(0, new Action<SendProtoEvent>(ev =>
+        {
+            if (ev.proto is S1BattleProto2022ClientGMCommand cmd)
+            {
+                orders.Add(cmd.cmd);
+            }
+        }));
+        return orders;
+    }
+
+    /// <summary>
+    /// Posts a message as Network does when it arrives, packed on the wire, and runs a frame.
+    /// </summary>
+    public static void Receive(int protoID, S1ProtoBase msg)
+    {
+        ByteBuffer buffer = new ByteBuffer();
+        msg.Pack(buffer);
+        byte[] body = buffer.ToBytes();
+        S1ProtoHeader header = new S1ProtoHeader();
+        header.protoID = protoID;
+        header.dataLen = (uint)body.Length;
+        App.Instance.PostEvent(new RecvProtoEvent(header, body));
+        Step(1);
+    }
+
+    public static void LogIn()
+    {
+        App.Instance.app_login_time = Common.GetCurrTimeStamp();
+    }
+
+    /// <summary>
+    /// The object at a path of names below root; the path's parts must exist.
+    /// </summary>
+    public static GameObject Find(GameObject root, string path)
+    {
+        Transform node = root.transform;
+        foreach (string name in path.Split('/'))
+        {
+            Transform next = null;
+            for (int i = 0; i < node.childCount && next == null; i++)
+            {
+                if (node.GetChild(i).gameObject.name == name)
+                {
+                    next = node.GetChild(i);
+                }
+            }
+            Assert.NotNull(next);
+            node = next;
+        }
+        return node.gameObject;
+    }
+}
