@@ -1,4 +1,6 @@
+using TMPro;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 
 /// <summary>
 /// Builds what the referee screen's scene would hold, in the order the engine would load it: App
@@ -20,10 +22,22 @@ public static class SceneBuilder
         screen.AddComponent<PanelBase>();
 
         Child(screen, "RedRobotGroup").AddComponent<RedRobotGroupUC>();
+        // What the column's prefabs hold that no script looks up: the HP bar's hover tip, and the
+        // numbers and names of the launch and radar entries.
+        GameObject robotItem = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/RobotItem").WaitForCompletion();
+        Child(robotItem, "RobotInformation/Information/RobotBloodBG").AddComponent<RobotBloodTipShow>();
+        GameObject launchAndRadar = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/LaunchAndRadar").WaitForCompletion();
+        Child(launchAndRadar, "Launch/Number").AddComponent<TMP_Text>().text = "8";
+        Child(launchAndRadar, "Launch/Name").AddComponent<TMP_Text>().text = "飞镖";
+        Child(launchAndRadar, "Radar/Number").AddComponent<TMP_Text>().text = "9";
+        Child(launchAndRadar, "Radar/Name").AddComponent<TMP_Text>().text = "雷达";
 
         GameObject operation = Child(screen, "OperationPanel");
         operation.AddComponent<OperationPanel>();
-        Child(operation, "MoreOperation").AddComponent<MoreOperationPanel>();
+        GameObject moreOperation = Child(operation, "MoreOperation");
+        moreOperation.AddComponent<MoreOperationPanel>();
+        // Hidden until its button opens it (OperationPanel.OnMoreOperation starts closed).
+        moreOperation.SetActive(false);
         Child(operation, "SecondaryConfirmation").AddComponent<OperationConfirm>();
         Child(operation, "Pause").AddComponent<PauseTime>();
         Child(operation, "Operation/ProgressControlPanel/OfficialTechnicalPause").AddComponent<OfficalPause>();

@@ -626,8 +626,8 @@ public class App : MonoBehaviour
     }
 
     /// <summary>
-    /// The state updates first, then queued events, then timers, so events posted by a state's
-    /// update are handled in the same frame.
+    /// The state updates first, then queued events, then the users, then timers, so events
+    /// posted by a state's update are handled in the same frame.
     /// </summary>
     private void Update()
     {
@@ -636,6 +636,7 @@ public class App : MonoBehaviour
             m_state.Update();
         }
         UpdateEvent();
+        UpdateUsers();
         UpdateTimers();
     }
 
@@ -648,6 +649,8 @@ public class App : MonoBehaviour
             Debuger.Log(DebugLogEnum.COMMON, "Disconnect Server");
             app_login_time = 0;
             //db
+            // Op -1 drops the buff icons too, which the robot items hide while logged out.
+            ClearUsersBuff();
             UserDateInit();
 
             // Progress 0 with no pause is posted so listeners return the display to its pre-match

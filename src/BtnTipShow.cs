@@ -1,13 +1,35 @@
-using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
-/// Shows a tip over a button while allowed.
+/// Shows the child "Tip" while the pointer is over this element, when SetCanShow allows it.
 /// </summary>
-public class BtnTipShow : MonoBehaviour
+public class BtnTipShow : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
-    public void SetCanShow(bool canShow)
+    GameObject ShowTip;
+    bool canShow;
+
+    void Awake()
     {
-        throw new NotImplementedException("Robot column");
+        ShowTip = transform.Find("Tip").gameObject;
+        ShowTip.SetActive(false);
+    }
+
+    public void SetCanShow(bool _canShow)
+    {
+        canShow = _canShow;
+    }
+
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+        if (canShow)
+        {
+            ShowTip.SetActive(true);
+        }
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+        ShowTip.SetActive(false);
     }
 }

@@ -21,7 +21,6 @@ public class CheckList : MonoBehaviour
     private int m_curInitNum = 0;
     private List<GameObject> Check = new List<GameObject>();
     private List<string> InitLabel = new List<string>();
-    private string curlabel;
     private string filePath;
     void Start()
     {
@@ -51,14 +50,13 @@ public class CheckList : MonoBehaviour
     /// <param name="lable">状态栏上的显示</param> 
     public void CreateCheck(string lable)
     {
-        curlabel = lable;
         // The item is created asynchronously. Parenting, labelling and saving happen only in the
         // completion callback, so the file shows the new item after loading finishes.
         Addressables.InstantiateAsync("ServerUI2023/ToggleItem").Completed += (obj) =>
         {
             GameObject check = obj.Result;
             check.transform.SetParent(Content);
-            check.GetComponent<ToggleItem>().Init(curlabel);
+            check.GetComponent<ToggleItem>().Init(lable);
             check.GetComponent<ToggleItem>().SetIsOn(false);
             Check.Add(check);
             SaveCheckList();

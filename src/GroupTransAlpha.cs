@@ -1,23 +1,41 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// Fades a group in after a robot revives.
+/// Fades a group in after a robot revives: its CanvasGroup alpha rises from 0 to 1.
 /// </summary>
 public class GroupTransAlpha : MonoBehaviour
 {
+    const float FADE_TIME = 1f;
+    bool isRunning;
+
+    void Update()
+    {
+        if (!isRunning)
+        {
+            return;
+        }
+        CanvasGroup group = GetComponent<CanvasGroup>();
+        group.alpha += Time.deltaTime / FADE_TIME;
+        if (group.alpha >= 1)
+        {
+            StopAndFull();
+        }
+    }
+
     public void StartByOne()
     {
-        throw new NotImplementedException("Robot column");
+        GetComponent<CanvasGroup>().alpha = 0;
+        isRunning = true;
     }
 
     public void StopAndFull()
     {
-        throw new NotImplementedException("Robot column");
+        isRunning = false;
+        GetComponent<CanvasGroup>().alpha = 1;
     }
 
     public bool IsRunning()
     {
-        throw new NotImplementedException("Robot column");
+        return isRunning;
     }
 }

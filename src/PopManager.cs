@@ -1,9 +1,9 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 
 /// <summary>
-/// Creates and closes the pop-up windows of PopAttributeSheet.
+/// Creates and closes the pop-up windows of PopAttributeSheet under the main screen.
 /// </summary>
 public class PopManager
 {
@@ -12,18 +12,50 @@ public class PopManager
     /// </summary>
     public Dictionary<PopID, GameObject> Popup = new Dictionary<PopID, GameObject>();
 
+    private Transform m_parent;
+
+    public PopManager(Transform parent)
+    {
+        m_parent = parent;
+    }
+
+    /// <summary>
+    /// Loads the window at once, puts it under the screen and sets it up from its row of
+    /// PopAttributeSheet; a unique window that is open already stays as it is.
+    /// </summary>
     public void CreatePopSync(string prefabPath, PopID popId)
     {
-        throw new NotImplementedException("The start");
+        PopAttributeSheet.PopAttributeItem item = PopAttributeSheet.PopAttribute[popId];
+        if (item.IsUnique && IsVisible(popId))
+        {
+            return;
+        }
+        GameObject pop = Addressables.InstantiateAsync(prefabPath).WaitForCompletion();
+        pop.transform.SetParent(m_parent);
+        Popup[popId] = pop;
+
+        PopAttribute attribute = pop.AddComponent<PopAttribute>();
+        attribute.uid = item.PopId;
+        attribute.popPrefabName = item.PopPrefabName;
+        attribute.type = item.PopType;
+        attribute.priority = item.PopPriority;
+        attribute.coexistence = item.PopCoexistence;
+        attribute.deviation = item.Devation;
+        attribute.isUnique = item.IsUnique;
+        attribute.InitPop(popId);
     }
 
     public bool IsVisible(PopID popId)
     {
-        throw new NotImplementedException("The start");
+        return Popup.ContainsKey(popId);
     }
 
     public void DestroyPop(PopID popId)
     {
-        throw new NotImplementedException("The start");
+        if (Popup.TryGetValue(popId, out GameObject pop))
+        {
+            Popup.Remove(popId);
+            Object.Destroy(pop);
+        }
     }
 }

@@ -125,13 +125,13 @@ public class RobotBuffGrid : MonoBehaviour
         if (App.Instance.app_login_time <= 0 || m_id == 0)
         {
             //未连接 或者 未设置机器人时
+            // Clears the robot's stored buff data too, not only the icons.
+            App.Instance.FindUser_ByUID((ulong)m_id).m_buffs.Clear();
             DestroyAllBuff();
         }
     }
     void DestroyAllBuff()
     {
-        // Clears the robot's stored buff data too, not only the icons.
-        App.Instance.FindUser_ByUID((ulong)m_id).m_buffs.Clear();
         if (bufflist.Count > 0)
         {
             foreach (RobotBuffItem item in bufflist)

@@ -24,7 +24,7 @@ public class RobotBuffItem : MonoBehaviour
 
     float m_time;
     float max_time;
-    bool visible;
+    bool visible = true;
 
     public void Init(int _id, int _tid,float _time, float _max_time, int _level,string sp)
     {
@@ -62,6 +62,7 @@ public class RobotBuffItem : MonoBehaviour
         {
             circle.sprite = SpriteManager.Get("buff_2020_cirle_cyan");
         }
+        SetTime(_time);
     }
 
     void InitGameObject()
@@ -132,8 +133,7 @@ public class RobotBuffItem : MonoBehaviour
 
     public void SetVisible(bool _visible)
     {
-        // visible starts false, so a first call with false does nothing and the object keeps its
-        // current active state.
+        // An item is created shown, so visible starts true.
         if (visible == _visible)
         {
             return;

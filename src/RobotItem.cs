@@ -530,9 +530,9 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
             if (module.ishasExShooter == (int)YesOrNo.YES)
             {
                 Exshooter.gameObject.SetActive(true);
-                // The hero needs both small-shooter detectors and the engineer only detector 0. A
-                // detected shooter on a robot without the extra-shooter flag gets the red warning
-                // icon.
+                // MY_HERO (infantry) needs both small-shooter detectors and MY_ENGINEER (the hero)
+                // only detector 0. A detected shooter on a robot without the extra-shooter flag
+                // gets the red warning icon.
                 if (module.smallshooterDetect0 && module.smallshooterDetect1)
                 {
                     Exshooter.sprite = SpriteManager.Get("ServerUI_ExShooter");
@@ -894,8 +894,8 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
     /// </summary>
     private void UpadateBulletInfo()
     {
-        // The engineer shows the 42 mm count, plus the 17 mm count only with an extra shooter.
-        // Hero, sentinel and OTHER show only the 17 mm count.
+        // MY_ENGINEER (the hero) shows the 42 mm count, plus the 17 mm count only with an extra
+        // shooter. MY_HERO (infantry), sentinel and OTHER show only the 17 mm count.
         if (robot.m_data.m_tid == (uint)RESPAWN_ROBOT_TYPE.RESPAWN_ROBOT_TYPE_MY_ENGINEER)
         {
             BigBullet.SetActive(true);

@@ -1,15 +1,21 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// The main screen; it owns the pop-up windows.
+/// The main screen; it owns the pop-up windows, which open under it.
 /// </summary>
 public class ServerUI2023 : MonoBehaviour
 {
+    static private ServerUI2023 s_instance;
     public static ServerUI2023 Instance
     {
-        get { throw new NotImplementedException("The start"); }
+        get { return s_instance; }
     }
 
     public PopManager popManager;
+
+    private void Awake()
+    {
+        s_instance = this;
+        popManager = new PopManager(transform);
+    }
 }

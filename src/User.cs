@@ -27,7 +27,7 @@ public class User
     public void Update()
     {
         RobotStatus status = m_data.m_status;
-        SetError(RobotExceptionType.ModuleOffline, status.connState && !status.moduleOnline, "模块离线");
+        SetError(RobotExceptionType.ModuleOffline, !status.moduleOnline, "模块离线");
         SetError(RobotExceptionType.BatteryLow, status.batteryLow, "电量低");
         SetError(RobotExceptionType.WifiWeak, status.wifiWeak, "WIFI信号弱");
         SetError(RobotExceptionType.IdConflict, status.idConflict, "ID冲突");

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// App's own runtime: its event loop, timers, states, log file and the config it loads in Awake.
+/// </summary>
+public class CoreRuntimeTests
+{
+    private readonly List<int> m_progress = new List<int>();
+
+    private void OnProgress(GameProgressNotify ev)
+    {
+        m_progress.Add(ev.curProgress);
+    }
+
+    /// <summary>
+    /// App on its object as the scene holds it, after its first frame; every log line from its
+    /// Awake on goes into log.
+    /// </summary>
+    private static App StartApp(List<string> log)
+    {
+        PlayerLoop.Reset();
+        Application.logMessageReceivedThreaded += (text, stack, type) =>
+        {
+            lock (log)
+            {
+                log.Add(type + ": " + text);
+            }
+        };
+        App app = new GameObject("Canvas").AddComponent<App>();
+        PlayerLoop.Step(TestScene.Frame);
+        return app;
+    }
+
+    [Fact]
+    public void PostedEvents_ReachHandlersInOrderOnTheFrameThread_RemovedHandlerGetsNone()
+    {
+        App app = StartApp(new List<string>());
+        List<int> other = new List<int>();
+        List<int> threads = new List<int>();
+        app.AddEvent(9, new Action<GameProgressNotify>(OnProgress));
+        app.AddEvent<GameProgressNotify>(9, ev =>
+        {
+            other.Add(ev.curProgress);
+            threads.Add(Environment.CurrentManagedThreadId);
+        });
+        void Post(int progress)
+        {
+            GameProgressNotify ev = new GameProgressNotify();
+            ev.curProgress = progress;
+            app.PostEvent(ev);
+        }
+
+        Post(1);
+        Task.Run(() => Post(2)).Wait();
+        Post(3);
+        PlayerLoop.Step(TestScene.Frame);
+        // A new delegate for the same method, as CheckList removes its handler.
+        app.RemoveEvent(9, new Action<GameProgressNotify>(OnProgress));
+        Post(4);
+        PlayerLoop.Step(TestScene.Frame);
+
+        Assert.Equal(new[] { 1, 2, 3 }, m_progress);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, other);
+        Assert.All(threads, id => Assert.Equal(Environment.CurrentManagedThreadId, id));
+    }
+
+    [Fact]
+    public void ReceivedPacket_ReachesItsProtocolHandlers_AndIsDecodedOnce()
+    {
+        App app = StartApp(new List<string>());
+        List<string> seen = new List<string>();
+        app.AddEvent<RecvProtoEvent>(1, ev =>
+        {
+            seen.Add("raw");
+            // Were App to post the raw packet back, the frame would drain the queue for ever;
+            // dropping App's handler then ends it, so the test fails instead of hanging.
+            if (seen.Count > 4)
+            {
+                app.RemoveAllEvent(1);
+            }
+        });
+        app.AddEvent<RecvProtoEvent>(S1ProtoDef.ID_S1ProtoHeartBeatAck, ev => seen.Add("ack"));
+        app.AddEvent<ParseProtoEvent>(2, ev => seen.Add(ev.body.GetType().Name));
+
+        TestScene.Receive(S1ProtoDef.ID_S1ProtoHeartBeatAck, new S1ProtoHeartBeatAck());
+
+        Assert.Equal(new[] { "raw", "ack", "S1ProtoHeartBeatAck" }, seen);
+    }
+
+    [Fact]
+    public void Timers_RepeatOnSchedule_CountedOneStops_RemovedOneNeverFires()
+    {
+        App app = StartApp(new List<string>());
+        List<string> repeats = new List<string>();
+        List<string> counts = new List<string>();
+        int frame = 0;
+        int repeating = app.AddTimer(-1, 1f, -1, (id, n) => repeats.Add(id + "/" + n + "@" + frame));
+        int counted = app.AddTimer(-1, 0.5f, 2, (id, n) => counts.Add(id + "/" + n + "@" + frame));
+        int removed = app.AddTimer(-1, 0.5f, -1, (id, n) => counts.Add("removed"));
+        app.RemoveTimer(removed);
+
+        for (frame = 1; frame <= 12; frame++)
+        {
+            PlayerLoop.Step(0.25f);
+        }
+
+        Assert.Equal(3, new HashSet<int> { repeating, counted, removed }.Count);
+        Assert.Equal(new[] { repeating + "/1@4", repeating + "/2@8", repeating + "/3@12" }, repeats);
+        Assert.Equal(new[] { counted + "/1@2", counted + "/2@4" }, counts);
+    }
+
+    [Fact]
+    public void SetState_AfterStart_RefusesSplashAgainAndLeavingSplash()
+    {
+        List<string> log = new List<string>();
+        App app = StartApp(log);
+
+        app.SetState(eAppState.Splash);
+        app.SetState(eAppState.Login);
+        app.SetState(eAppState.Room);
+
+        Assert.Equal(new[]
+        {
+            "Warning: Process App Enter State error 0",
+            "Warning: Process App Enter State error -2",
+            "Warning: Process App Enter State error -2",
+        }, log.FindAll(line => line.Contains("Enter State")));
+    }
+
+    [Fact]
+    public void DebugerLine_LandsInTheLogFile()
+    {
+        StartApp(new List<string>());
+        string path = LogOutput.GetOutPath();
+        Debuger.Log(DebugLogEnum.COMMON, "core runtime check {0}", 3);
+
+        // Quitting stops the writer thread, which then writes what is left and closes the file.
+        PlayerLoop.Reset();
+        string text = "";
+        for (int i = 0; i < 50 && !text.Contains("[Common] core runtime check 3"); i++)
+        {
+            Thread.Sleep(100);
+            using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                text = reader.ReadToEnd();
+            }
+        }
+
+        Assert.StartsWith(Application.persistentDataPath + "/Logs/[", path);
+        Assert.EndsWith("] RMAutoOutLog.txt", path);
+        Assert.Contains("[Common] core runtime check 3", text);
+    }
+
+    [Fact]
+    public void ServerIP_ComesFromItsFile_AndAMissingFileIsOnlyLogged()
+    {
+        string path = Path.Combine(Application.streamingAssetsPath, "Config/ServerIPConfig.txt");
+        byte[] shipped = File.ReadAllBytes(path);
+        List<string> log = new List<string>();
+        try
+        {
+            File.WriteAllText(path, "\n10.0.0.8\n");
+            StartApp(new List<string>());
+            Assert.Equal("10.0.0.8", ServerIPConfig.Instance.ServerIP);
+
+            File.Delete(path);
+            StartApp(log);
+        }
+        finally
+        {
+            File.WriteAllBytes(path, shipped);
+            ServerIPConfig.Instance.LoadConfig();
+        }
+
+        Assert.Single(log, line => line.StartsWith("Warning: [Common] 服务器IP配置读取失败"));
+        // An exception out of Awake would be logged as an error.
+        Assert.DoesNotContain(log, line => line.StartsWith("Error"));
+    }
+
+    [Fact]
+    public void BuffWithoutIconName_GetsNoSprite_AndItsIconIsHidden()
+    {
+        StartApp(new List<string>());
+        // Logged out, the grid would clear its buffs on every tick.
+        TestScene.LogIn();
+        RobotBuffGrid grid = new GameObject("BuffGrid").AddComponent<RobotBuffGrid>();
+        grid.Init(1);
+        PlayerLoop.Step(TestScene.Frame);
+
+        // 4242 has neither a rule in RobotBuffGrid nor a row in BuffConfig.txt: icon name "".
+        grid.UIBuffChange(Buff(1, 4242));
+
+        Assert.False(grid.transform.GetChild(0).Find("Image").gameObject.activeSelf);
+        Assert.Null(SpriteManager.Get(null));
+    }
+
+    private static UIBuffChangeEvent Buff(ulong uid, uint tid)
+    {
+        BuffData data = new BuffData();
+        data.m_uid = uid;
+        data.m_tid = tid;
+        data.m_level = 1;
+        data.m_visible = 1;
+        data.m_max_time = -1;
+        UIBuffChangeEvent ev = new UIBuffChangeEvent(data);
+        ev.robotid = 1;
+        ev.op = (int)UIBuffChangeEvent.BuffOperation.Create;
+        return ev;
+    }
+}
