@@ -31,6 +31,10 @@ public static class SceneBuilder
         Child(launchAndRadar, "Launch/Name").AddComponent<TMP_Text>().text = "飞镖";
         Child(launchAndRadar, "Radar/Number").AddComponent<TMP_Text>().text = "9";
         Child(launchAndRadar, "Radar/Name").AddComponent<TMP_Text>().text = "雷达";
+        // The detail window's presets are hidden until RobotPanelPerformanceSet shows them for a
+        // hero or an infantry.
+        GameObject robotPanel = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/RobotPanel").WaitForCompletion();
+        Child(robotPanel, "PerformanceSet/PerformanceOperation").SetActive(false);
 
         GameObject operation = Child(screen, "OperationPanel");
         operation.AddComponent<OperationPanel>();

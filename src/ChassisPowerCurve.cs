@@ -1,13 +1,38 @@
-using System;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// Chassis power curve of the robot detail window.
+/// Chassis power curve of the robot detail window: the robot's chassis power as a point on the
+/// LineChart once a second, beside its chassis power limit.
 /// </summary>
 public class ChassisPowerCurve : MonoBehaviour
 {
+    //每秒记录一个底盘功率点
+    const float PointInterval = 1f;
+
+    LineChart PowerLineChart;
+    TMP_Text PowerMaxNum;
+
+    User robot;
+    float m_pointTime;
+
     public void Init(int robotid)
     {
-        throw new NotImplementedException("Robot detail window");
+        robot = App.Instance.FindUser_ByUID((ulong)robotid);
+        PowerLineChart = transform.Find("LineChart").GetComponent<LineChart>();
+        PowerMaxNum = transform.Find("PowerMaxNum").GetComponent<TMP_Text>();
+    }
+
+    // The chart sets itself up in its Start, so points are added from Update on, never in Init.
+    void Update()
+    {
+        PowerMaxNum.text = ((int)robot.GetVal(enumAttr.attr_Player_ChassisPowerMax)).ToString();
+        m_pointTime += Time.deltaTime;
+        if (m_pointTime < PointInterval)
+        {
+            return;
+        }
+        m_pointTime -= PointInterval;
+        PowerLineChart.AddPoint(robot.GetVal(enumAttr.attr_Player_ChassisPower), 0);
     }
 }

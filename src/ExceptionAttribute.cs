@@ -10,6 +10,9 @@ public class ExceptionAttribute : MonoBehaviour
     /// Milliseconds since midnight of the last change.
     /// </summary>
     public long time;
-    public bool isExpand;
+    /// <summary>
+    /// Groups start expanded, as ExceptionTip does.
+    /// </summary>
+    public bool isExpand = true;
     public bool isIgnore;
 }

@@ -1,16 +1,19 @@
-using System;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// One line of an exception tip group.
+/// One line of an exception tip group: its text, dimmed while ignored.
 /// </summary>
 public class ExceptionContentItem : MonoBehaviour
 {
     public bool isIgnore;
 
+    private TMP_Text m_Content;
+
     public void Init(string content, int id)
     {
-        throw new NotImplementedException("Windows and tips");
+        m_Content = transform.Find("Content").GetComponent<TMP_Text>();
+        m_Content.text = content;
     }
 
     /// <summary>
@@ -18,16 +21,23 @@ public class ExceptionContentItem : MonoBehaviour
     /// </summary>
     public bool UpdateContent(string content)
     {
-        throw new NotImplementedException("Windows and tips");
+        if (m_Content.text == content)
+        {
+            return false;
+        }
+        m_Content.text = content;
+        return true;
     }
 
     public void SetShow()
     {
-        throw new NotImplementedException("Windows and tips");
+        isIgnore = false;
+        GetComponent<CanvasGroup>().alpha = 1;
     }
 
     public void SetIgnore()
     {
-        throw new NotImplementedException("Windows and tips");
+        isIgnore = true;
+        GetComponent<CanvasGroup>().alpha = 0.3f;
     }
 }

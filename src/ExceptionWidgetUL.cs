@@ -1,13 +1,10 @@
-using System;
-using UnityEngine;
-
 /// <summary>
-/// Holds the exception tip groups (UL layout).
+/// Holds the exception tip groups in the UL layout; it does what the UC one does.
 /// </summary>
-public class ExceptionWidgetUL : MonoBehaviour
+public class ExceptionWidgetUL : ExceptionWidgetUC
 {
     public void RefreshTipsUL()
     {
-        throw new NotImplementedException("Windows and tips");
+        RefreshTipsUC();
     }
 }

@@ -93,17 +93,7 @@ public class Network
 
     public void Send(int protoID, S1ProtoBase proto)
     {
-        ByteBuffer body = new ByteBuffer();
-        proto.Pack(body);
-        byte[] bodyBytes = body.ToBytes();
-
-        S1ProtoHeader header = new S1ProtoHeader();
-        header.protoID = protoID;
-        header.dataLen = (uint)bodyBytes.Length;
-        ByteBuffer frame = new ByteBuffer();
-        header.Pack(frame);
-        frame.WriteBytes(bodyBytes);
-        byte[] frameBytes = frame.ToBytes();
+        byte[] frameBytes = Frame(protoID, proto);
 
         TcpClient client;
         NetworkStream stream;
@@ -126,6 +116,25 @@ public class Network
             Debuger.Log(DebugLogEnum.COMMON, "发送失败 {0} {1}", protoID, e.Message);
             Close(client);
         }
+    }
+
+    /// <summary>
+    /// A whole frame as it goes on the wire: the S1ProtoHeader (dataLen = the body's size), then
+    /// the body packed through ByteBuffer.
+    /// </summary>
+    public static byte[] Frame(int protoID, S1ProtoBase proto)
+    {
+        ByteBuffer body = new ByteBuffer();
+        proto.Pack(body);
+        byte[] bodyBytes = body.ToBytes();
+
+        S1ProtoHeader header = new S1ProtoHeader();
+        header.protoID = protoID;
+        header.dataLen = (uint)bodyBytes.Length;
+        ByteBuffer frame = new ByteBuffer();
+        header.Pack(frame);
+        frame.WriteBytes(bodyBytes);
+        return frame.ToBytes();
     }
 
     /// <summary>

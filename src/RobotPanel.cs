@@ -244,9 +244,7 @@ public class RobotPanel : MonoBehaviour
     //检录
     void UpdataCheckInStats()
     {
-        // DateTime.Now is local time but the stamp is read back as UTC below, so on a non-UTC
-        // machine the age is off by the zone offset.
-        int time = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+        int time = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
         // A check-in older than 3 hours (10800 s) counts as not passed; a zero stamp is always
         // older, so it shows as not passed.
         if (time - (long)m_checkInTimeStamp > 3 * 3600)

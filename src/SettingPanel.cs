@@ -1,13 +1,16 @@
-using System;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// The settings window.
+/// The settings window: it shows the match server's address.
 /// </summary>
 public class SettingPanel : MonoBehaviour
 {
+    private TMP_InputField ServerIP;
+
     public void InitGameObject()
     {
-        throw new NotImplementedException("Windows and tips");
+        ServerIP = transform.Find("ServerIP").GetComponent<TMP_InputField>();
+        ServerIP.text = ServerIPConfig.Instance.ServerIP;
     }
 }

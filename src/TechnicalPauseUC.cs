@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A team's technical pause widget (UC layout); side 0 is red, 1 blue. It shows the team's short
-/// and long pauses left; its button is enabled only online and sends nothing.
+/// A team's technical pause widget (UC layout, which TechnicalPauseUL shares); side 0 is red, 1
+/// blue. It shows the team's short and long pauses left; its button is enabled only online and
+/// sends nothing.
 /// </summary>
 public class TechnicalPauseUC : MonoBehaviour
 {

@@ -1,30 +1,11 @@
-using TMPro;
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
-/// A team's technical pause widget (UL layout); side 0 is red, 1 blue. It shows the team's short
-/// and long pauses left; its button is enabled only online and sends nothing.
+/// A team's technical pause widget in the UL layout; it does what the UC one does.
 /// </summary>
-public class TechnicalPauseUL : MonoBehaviour
+public class TechnicalPauseUL : TechnicalPauseUC
 {
-    private int side;//0:红，1：蓝
-    private Button StartPause;
-    private TMP_Text ShortPauseLeft;
-    private TMP_Text LongPauseLeft;
-
-    void Update()
-    {
-        ShowLeftCount();
-    }
-
     public void InitUL(int _side)
     {
-        side = _side;
-        StartPause = transform.Find("StartPause").GetComponent<Button>();
-        ShortPauseLeft = transform.Find("ShortPauseLeft").GetComponent<TMP_Text>();
-        LongPauseLeft = transform.Find("LongPauseLeft").GetComponent<TMP_Text>();
-        ShowLeftCount();
+        InitUC(_side);
     }
 
     /// <summary>
@@ -32,19 +13,11 @@ public class TechnicalPauseUL : MonoBehaviour
     /// </summary>
     public void OffLineUL()
     {
-        StartPause.interactable = false;
+        OffLineUC();
     }
 
     public void OnLineUL()
     {
-        StartPause.interactable = true;
-    }
-
-    private void ShowLeftCount()
-    {
-        int shortLeft = side == 0 ? App.Instance.redShortPauseLeftCount : App.Instance.blueShortPauseLeftCount;
-        int longLeft = side == 0 ? App.Instance.redLongPauseLeftCount : App.Instance.blueLongPauseLeftCount;
-        ShortPauseLeft.text = string.Format("短暂停剩余{0}次", shortLeft);
-        LongPauseLeft.text = string.Format("长暂停剩余{0}次", longLeft);
+        OnLineUC();
     }
 }

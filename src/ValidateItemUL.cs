@@ -1,13 +1,10 @@
-using System;
-using UnityEngine;
-
 /// <summary>
-/// The validate window (UL layout).
+/// The validate window in the UL layout; it does what the UC one does.
 /// </summary>
-public class ValidateItemUL : MonoBehaviour
+public class ValidateItemUL : ValidateItemUC
 {
     public void InitUL()
     {
-        throw new NotImplementedException("Windows and tips");
+        InitUC();
     }
 }

@@ -89,7 +89,7 @@ public class MatchLinkTests : IDisposable
         Read(server);
 
         // The ack in three pieces: part of the header, the rest of it with part of the body, the end.
-        byte[] ack = Frame(S1ProtoDef.ID_S1ProtoLoginAck, Ack(e_LoginAck_ResultType.elrt_成功));
+        byte[] ack = Network.Frame(S1ProtoDef.ID_S1ProtoLoginAck, Ack(e_LoginAck_ResultType.elrt_成功));
         server.GetStream().Write(ack, 0, 5);
         Thread.Sleep(50);
         server.GetStream().Write(ack, 5, 5);
@@ -102,8 +102,8 @@ public class MatchLinkTests : IDisposable
         S1BattleProto2022ClientStatusSync status = new S1BattleProto2022ClientStatusSync();
         status.clientID = 201;
         status.status = 1;
-        byte[] two = Frame((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, progress)
-            .Concat(Frame((int)e_Proto_BattleDef.eBattleProto2022_ClientStatusSync, status)).ToArray();
+        byte[] two = Network.Frame((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, progress)
+            .Concat(Network.Frame((int)e_Proto_BattleDef.eBattleProto2022_ClientStatusSync, status)).ToArray();
         server.GetStream().Write(two, 0, two.Length);
         Assert.True(StepUntil(() => received.Count == 3));
         TestScene.Step(10);
@@ -163,22 +163,8 @@ public class MatchLinkTests : IDisposable
 
     private static void Write(TcpClient client, int protoID, S1ProtoBase msg)
     {
-        byte[] frame = Frame(protoID, msg);
+        byte[] frame = Network.Frame(protoID, msg);
         client.GetStream().Write(frame, 0, frame.Length);
-    }
-
-    private static byte[] Frame(int protoID, S1ProtoBase msg)
-    {
-        ByteBuffer body = new ByteBuffer();
-        msg.Pack(body);
-        byte[] bodyBytes = body.ToBytes();
-        S1ProtoHeader header = new S1ProtoHeader();
-        header.protoID = protoID;
-        header.dataLen = (uint)bodyBytes.Length;
-        ByteBuffer frame = new ByteBuffer();
-        header.Pack(frame);
-        frame.WriteBytes(bodyBytes);
-        return frame.ToBytes();
     }
 
     private static S1ProtoLoginAck Ack(e_LoginAck_ResultType result)

@@ -412,7 +412,7 @@ public class RobotColumnTests
         TestScene.Step(1);
     }
 
-    static void Online(params byte[] uids)
+    internal static void Online(params byte[] uids)
     {
         foreach (byte uid in uids)
         {
@@ -425,7 +425,7 @@ public class RobotColumnTests
         TestScene.Receive(S1BattleProto2022_ClientDefine.S1BattleProto2022_RobotStatusNotify, StatusNotify(uid, alive, deathSubState));
     }
 
-    static S1BattleProto2022ClientRobotStatusNotify StatusNotify(byte uid, byte alive, byte deathSubState)
+    internal static S1BattleProto2022ClientRobotStatusNotify StatusNotify(byte uid, byte alive, byte deathSubState)
     {
         S1BattleProto2022ClientRobotStatusNotify msg = new S1BattleProto2022ClientRobotStatusNotify();
         msg.RobotUserId = uid;
@@ -437,14 +437,14 @@ public class RobotColumnTests
         return msg;
     }
 
-    static void Progress(int progress)
+    internal static void Progress(int progress)
     {
         S1BattleProto2022ClientCurrentProgress msg = new S1BattleProto2022ClientCurrentProgress();
         msg.CurProgress = progress;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, msg);
     }
 
-    static S1BattleProto2022ClientsServerSync ServerSync()
+    internal static S1BattleProto2022ClientsServerSync ServerSync()
     {
         S1BattleProto2022ClientsServerSync msg = new S1BattleProto2022ClientsServerSync();
         msg.TeamInfos.Add(new S1BattleProto2022ClientTeamSyncData());

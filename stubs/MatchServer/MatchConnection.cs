@@ -58,7 +58,7 @@ public class MatchConnection
                     Console.WriteLine("收到 LoginReq account={0} version={1} tid={2} teamid={3}", req.account, req.version, req.tid, req.teamid);
                     S1ProtoLoginAck ack = new S1ProtoLoginAck();
                     ack.resultID = m_scenario.Login;
-                    Write(MatchServer.Frame(S1ProtoDef.ID_S1ProtoLoginAck, ack));
+                    Write(Network.Frame(S1ProtoDef.ID_S1ProtoLoginAck, ack));
                     Console.WriteLine("发送 LoginAck {0}", ack.resultID);
                     if (ack.resultID == e_LoginAck_ResultType.elrt_成功)
                     {
@@ -72,7 +72,7 @@ public class MatchConnection
                 {
                     S1ProtoHeartBeatReq req = (S1ProtoHeartBeatReq)new S1ProtoHeartBeatReq().UnPack(header, body);
                     Console.WriteLine("收到 HeartBeatReq s0clientid={0}", req.s0clientid);
-                    Write(MatchServer.Frame(S1ProtoDef.ID_S1ProtoHeartBeatAck, new S1ProtoHeartBeatAck()));
+                    Write(Network.Frame(S1ProtoDef.ID_S1ProtoHeartBeatAck, new S1ProtoHeartBeatAck()));
                     break;
                 }
             case (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientGMCommand:

@@ -43,21 +43,4 @@ public static class MatchServer
             new Thread(connection.Run).Start();
         }
     }
-
-    /// <summary>
-    /// A whole frame as Network reads it: the S1ProtoHeader, then the packed body.
-    /// </summary>
-    public static byte[] Frame(int protoID, S1ProtoBase msg)
-    {
-        ByteBuffer body = new ByteBuffer();
-        msg.Pack(body);
-        byte[] bodyBytes = body.ToBytes();
-        S1ProtoHeader header = new S1ProtoHeader();
-        header.protoID = protoID;
-        header.dataLen = (uint)bodyBytes.Length;
-        ByteBuffer frame = new ByteBuffer();
-        header.Pack(frame);
-        frame.WriteBytes(bodyBytes);
-        return frame.ToBytes();
-    }
 }

@@ -39,7 +39,7 @@ public class Scenario
             Type type = typeof(S1ProtoBase).Assembly.GetType(message.ClassName, true);
             JToken fields = item["fields"] ?? new JObject();
             S1ProtoBase msg = (S1ProtoBase)fields.ToObject(type, serializer);
-            message.Frame = MatchServer.Frame(message.ProtoID, msg);
+            message.Frame = Network.Frame(message.ProtoID, msg);
             scenario.Messages.Add(message);
         }
         return scenario;

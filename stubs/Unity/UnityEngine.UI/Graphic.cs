@@ -30,9 +30,16 @@ namespace UnityEngine.UI
             vh.Clear();
         }
 
+        /// <summary>
+        /// What the last rebuild built; null before the first.
+        /// </summary>
+        internal VertexHelper m_Mesh;
+
         internal void Rebuild()
         {
-            OnPopulateMesh(new VertexHelper());
+            VertexHelper mesh = new VertexHelper();
+            OnPopulateMesh(mesh);
+            m_Mesh = mesh;
         }
     }
 }

@@ -40,6 +40,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// The vertices the graphic's OnPopulateMesh built on its last rebuild; null before the first.
+        /// </summary>
+        public static VertexHelper MeshOf(Graphic graphic)
+        {
+            return graphic.m_Mesh;
+        }
+
+        /// <summary>
         /// Runs one frame. Behaviours added during the frame start on the next one.
         /// </summary>
         public static void Step(float deltaTime)
