@@ -1,4 +1,3 @@
-using TMPro;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 
@@ -22,15 +21,9 @@ public static class SceneBuilder
         screen.AddComponent<PanelBase>();
 
         Child(screen, "RedRobotGroup").AddComponent<RedRobotGroupUC>();
-        // What the column's prefabs hold that no script looks up: the HP bar's hover tip, and the
-        // numbers and names of the launch and radar entries.
+        // What the column's prefab holds that no script looks up: the HP bar's hover tip.
         GameObject robotItem = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/RobotItem").WaitForCompletion();
         Child(robotItem, "RobotInformation/Information/RobotBloodBG").AddComponent<RobotBloodTipShow>();
-        GameObject launchAndRadar = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/LaunchAndRadar").WaitForCompletion();
-        Child(launchAndRadar, "Launch/Number").AddComponent<TMP_Text>().text = "8";
-        Child(launchAndRadar, "Launch/Name").AddComponent<TMP_Text>().text = "飞镖";
-        Child(launchAndRadar, "Radar/Number").AddComponent<TMP_Text>().text = "9";
-        Child(launchAndRadar, "Radar/Name").AddComponent<TMP_Text>().text = "雷达";
         // The detail window's presets are hidden until RobotPanelPerformanceSet shows them for a
         // hero or an infantry.
         GameObject robotPanel = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/RobotPanel").WaitForCompletion();

@@ -36,7 +36,7 @@ public class CheckListTests
         Assert.Equal(lines[1], Labels(content)[0]);
         Assert.Equal(1f, content.GetChild(0).Find("Lable").GetComponent<TMP_Text>().color.a);
 
-        MatchControlTests.Progress(GameProgressType.FREE);
+        TestScene.Progress(GameProgressType.FREE);
         Assert.All(Enumerable.Range(0, content.childCount), i => Assert.False(content.GetChild(i).GetComponent<Toggle>().isOn));
     }
 
@@ -75,7 +75,7 @@ public class CheckListTests
         Transform content = TestScene.Find(root, Content).transform;
         List<string> orders = TestScene.CaptureGM();
         TestScene.LogIn();
-        MatchControlTests.Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         App.Instance.GameLeftTime = 11;
         TestScene.Wait(0.3f);
         Assert.Empty(orders);
@@ -88,14 +88,14 @@ public class CheckListTests
         MatchControlTests.PauseInfo(1, 0, 0);
         orders.Clear();
         TestScene.Wait(0.3f);
-        MatchControlTests.Progress(GameProgressType.SELFCHECK);
+        TestScene.Progress(GameProgressType.SELFCHECK);
         MatchControlTests.PauseInfo(0, 0, 0);
         TestScene.Wait(0.3f);
         for (int i = 0; i < content.childCount; i++)
         {
             Flip(content.GetChild(0));
         }
-        MatchControlTests.Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         TestScene.Wait(0.3f);
         Assert.Empty(orders);
     }

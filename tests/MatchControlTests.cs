@@ -45,27 +45,27 @@ public class MatchControlTests
         Assert.Equal("", Usable(root, More, MoreControls));
 
         TestScene.LogIn();
-        Progress(GameProgressType.FREE);
+        TestScene.Progress(GameProgressType.FREE);
         Assert.Equal("Prepare SelfCheck Freeze ServerKillAll KickOutAll ResetAll", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame MPrepare MSelfCheck MFreeze MServerKillAll MKickOutAll MResetAll RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
-        Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         Assert.Equal("ResetBattle SelfCheck Freeze RedTechnicalPause OfficialTechnicalPause BlueTechnicalPause ServerKillAll", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame MPrepare MSelfCheck MFreeze MRedTechnicalPause MOfficialTechnicalPause MBlueTechnicalPause MServerKillAll RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
-        Progress(GameProgressType.SELFCHECK);
+        TestScene.Progress(GameProgressType.SELFCHECK);
         Assert.Equal("ResetBattle Freeze RedTechnicalPause OfficialTechnicalPause BlueTechnicalPause ServerKillAll", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame MFreeze MRedTechnicalPause MOfficialTechnicalPause MBlueTechnicalPause MServerKillAll RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
-        Progress(GameProgressType.FREEZE);
+        TestScene.Progress(GameProgressType.FREEZE);
         Assert.Equal("", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
-        Progress(GameProgressType.BATTLE);
+        TestScene.Progress(GameProgressType.BATTLE);
         Assert.Equal("RedDefeat Draw BlueDefeat BothWarning ServerKillAll", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame MRedDefeat MDraw MBlueDefeat MBothWarning MServerKillAll RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
-        Progress(GameProgressType.BATTLE_VALIDATE);
+        TestScene.Progress(GameProgressType.BATTLE_VALIDATE);
         Assert.Equal("ResetGame", Usable(root, Main, MainControls));
         Assert.Equal("MResetGame RedAddMoney BlueAddMoney", Usable(root, More, MoreControls));
 
@@ -81,14 +81,14 @@ public class MatchControlTests
         GameObject root = TestScene.Start();
         List<string> orders = TestScene.CaptureGM();
         TestScene.LogIn();
-        Progress(GameProgressType.FREE);
+        TestScene.Progress(GameProgressType.FREE);
         Click(root, Main + "ProgressControlPanel/Prepare");
         Click(root, Main + "KickOutAll");
         Confirm(root, "踢出所有机器人？");
         Click(root, Main + "ResetAll");
         Confirm(root, "重置所有机器人？");
 
-        Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         Click(root, Main + "ProgressControlPanel/SelfCheck");
         Confirm(root, "进入15s自检？");
         Click(root, Main + "ProgressControlPanel/Freeze");
@@ -97,7 +97,7 @@ public class MatchControlTests
         Confirm(root, "重置比赛？");
         Click(root, Main + "ProgressControlPanel/OfficialTechnicalPause/StartPause");
 
-        Progress(GameProgressType.BATTLE);
+        TestScene.Progress(GameProgressType.BATTLE);
         Click(root, Main + "BattleControlPanel/RedDefeat");
         Confirm(root, "判定红方负？");
         Click(root, Main + "BattleControlPanel/BlueDefeat");
@@ -113,7 +113,7 @@ public class MatchControlTests
         TestScene.Find(root, More + "MoneyControl/BlueAddMoneyNum").GetComponent<TMP_InputField>().text = "12.5";
         Click(root, More + "MoneyControl/BlueAddMoney");
 
-        Progress(GameProgressType.BATTLE_VALIDATE);
+        TestScene.Progress(GameProgressType.BATTLE_VALIDATE);
         Click(root, Main + "BattleValidateControlPanel/ResetGame");
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
 
@@ -132,13 +132,13 @@ public class MatchControlTests
         GameObject root = TestScene.Start();
         List<string> orders = TestScene.CaptureGM();
         TestScene.LogIn();
-        Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         Click(root, Main + "ProgressControlPanel/SelfCheck");
         Click(root, Dialog + "Cancel");
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
 
         // The verdict buttons are disabled in the countdown; a click that reached one opens nothing.
-        Progress(GameProgressType.FREEZE);
+        TestScene.Progress(GameProgressType.FREEZE);
         TestScene.Find(root, Main + "BattleControlPanel/RedDefeat").GetComponent<Button>().onClick.Invoke();
         TestScene.Find(root, More + "MProgressControlPanel/MDraw").GetComponent<Button>().onClick.Invoke();
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
@@ -157,7 +157,7 @@ public class MatchControlTests
     {
         GameObject root = TestScene.Start();
         List<string> orders = TestScene.CaptureGM();
-        Progress(GameProgressType.BATTLE);
+        TestScene.Progress(GameProgressType.BATTLE);
         Click(root, Main + "MoreOperation");
         TestScene.Find(root, More + "MoneyControl/RedAddMoneyNum").GetComponent<TMP_InputField>().text = "100";
         foreach (string path in new[] { "BattleControlPanel/RedDefeat", "BothWarning", "ServerKillAll" })
@@ -177,7 +177,7 @@ public class MatchControlTests
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
-        Progress(GameProgressType.PREPARE);
+        TestScene.Progress(GameProgressType.PREPARE);
         GameObject pause = TestScene.Find(root, Panel + "Pause");
 
         PauseInfo(1, 0, 65.5f);
@@ -202,17 +202,6 @@ public class MatchControlTests
         Assert.False(pause.activeSelf);
         Assert.False(App.Instance.isPaused);
     }
-
-    /// <summary>
-    /// The server's progress notify, as PanelBase receives it.
-    /// </summary>
-    internal static void Progress(int progress)
-    {
-        S1BattleProto2022ClientCurrentProgress msg = new S1BattleProto2022ClientCurrentProgress();
-        msg.CurProgress = progress;
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, msg);
-    }
-
     internal static void PauseInfo(byte type, int side, float duration)
     {
         S1ProtoTechnicalPauseInfoNotify msg = new S1ProtoTechnicalPauseInfoNotify();

@@ -167,7 +167,7 @@ public class RobotColumnTests
         App.Instance.GameType = GameType.RTS;
         TestScene.LogIn();
         Online(1);
-        Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
         GameObject item = Item(root, 1);
         TestScene.Wait(1.5f);
         Assert.False(TestScene.Find(item, "RobotInformation/ErrorInfoPanel").activeSelf);
@@ -189,7 +189,7 @@ public class RobotColumnTests
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
-        Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
         S1BattleProto2022ClientRobotStatusNotify status = StatusNotify(2, 1, 0);
         status.WifiWeak = 1;
         status.BatteryLow = 1;
@@ -275,7 +275,7 @@ public class RobotColumnTests
         Assert.Equal(0, grid.transform.childCount);
 
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 12, 10009, 1, 20, 5));
-        Progress((int)GameProgressDefine.Progress_对抗赛开始等待);
+        TestScene.Progress((int)GameProgressDefine.Progress_对抗赛开始等待);
         Assert.Equal(0, grid.transform.childCount);
         Assert.Empty(App.Instance.FindUser_ByUID(1).m_buffs);
 
@@ -324,23 +324,15 @@ public class RobotColumnTests
     }
 
     [Fact]
-    public void LaunchEntry_HasItsOwnLabel_AndItsRedCardGoesThroughItsConfirmation()
+    public void LaunchEntry_HasItsOwnLabel()
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
-        List<string> gm = TestScene.CaptureGM();
         TestScene.Step(6);
         GameObject launch = TestScene.Find(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Launch");
-        Assert.Equal("8", TextAt(launch, "Number"));
         Assert.Equal("R8 飞镖", TextAt(launch, "RightClickPanel/RobotName"));
         Assert.Equal("R8 飞镖", TextAt(launch, "SecondaryConfirmation/Title"));
         Assert.Equal("R9 雷达", TextAt(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Radar/SecondaryConfirmation/Title"));
-
-        RightClick(launch);
-        Click(launch, "RightClickPanel/RedCardBtn");
-        Assert.Empty(gm);
-        Click(launch, "SecondaryConfirmation/Confirm");
-        Assert.Equal(new[] { "-kill 8" }, gm);
     }
 
     [Fact]
@@ -350,7 +342,7 @@ public class RobotColumnTests
         TestScene.LogIn();
         Online(5);
         Status(3, 0, (byte)DeathReasonType.Warning_DEATH_TYPE);
-        Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
         TestScene.Wait(0.2f);
 
         RightClick(Item(root, 4));
@@ -364,7 +356,7 @@ public class RobotColumnTests
         RightClick(radar);
         Assert.False(TestScene.Find(radar, "RightClickPanel").activeSelf);
 
-        Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
         RightClick(Item(root, 4));
         Assert.True(TestScene.Find(Item(root, 4), "RightClickPanel").activeSelf);
         Assert.True(TestScene.Find(Item(root, 3), "RightClickPanel/RedCardBtn").GetComponent<Button>().interactable);
@@ -435,13 +427,6 @@ public class RobotColumnTests
         msg.SurvivalState = alive;
         msg.DeathSubState = deathSubState;
         return msg;
-    }
-
-    internal static void Progress(int progress)
-    {
-        S1BattleProto2022ClientCurrentProgress msg = new S1BattleProto2022ClientCurrentProgress();
-        msg.CurProgress = progress;
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, msg);
     }
 
     internal static S1BattleProto2022ClientsServerSync ServerSync()

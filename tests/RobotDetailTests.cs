@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text;
 using TMPro;
 using UnityEngine;
@@ -46,10 +45,10 @@ public class RobotDetailTests
         Assert.Equal("45°C", Text("TemperatureText/TcTemperature"));
         CheckIn(checkIn - 3 * 3600);
         Assert.Equal("未通过检录", Text("CheckInText"));
-        Run("type " + Window + "AddExperienceInput 25");
-        Run("click " + Window + "AddExperience");
-        Run("click " + Window + "SetBalance");
-        Run("click " + Window + "SetNormal");
+        TestScene.Run("type " + Window + "AddExperienceInput 25");
+        TestScene.Run("click " + Window + "AddExperience");
+        TestScene.Run("click " + Window + "SetBalance");
+        TestScene.Run("click " + Window + "SetNormal");
         TestScene.Step(1);
         Assert.Equal(new[] { "-upgrade 3 25", "-setbalance 3 1", "-setbalance 3 0" }, gm);
     }
@@ -65,8 +64,8 @@ public class RobotDetailTests
 
         foreach (string entry in new[] { "", "-5", "5a" })
         {
-            Run("type " + Window + "AddExperienceInput " + entry);
-            Run("click " + Window + "AddExperience");
+            TestScene.Run("type " + Window + "AddExperienceInput " + entry);
+            TestScene.Run("click " + Window + "AddExperience");
         }
         TestScene.Step(1);
 
@@ -132,10 +131,10 @@ public class RobotDetailTests
 
         Assert.Equal(new[] { "200", "60", "240", "20", "30" }, Texts("PerformanceSet/HPMaxNum", "PerformanceSet/ChassisPowerLimitNum", "PerformanceSet/HeatLimitNum", "PerformanceSet/CoolingNum", "PerformanceSet/SpeedLimitNum"));
         Assert.Equal("17mm 发射机构热量上限", Text("PerformanceSet/HeatLimitText"));
-        Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/HPSet");
-        Run("click " + Window + "PerformanceSet/PerformanceOperation/ShooterTypeSelect/OutBreakSet");
-        RobotColumnTests.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
-        Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/PowerSet");
+        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/HPSet");
+        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ShooterTypeSelect/OutBreakSet");
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
+        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/PowerSet");
         TestScene.Step(1);
         Assert.Equal(new[] { "-talent_change 3 10010 2", "-weapon_talent_change 3 10005 2 1" }, gm);
 
@@ -192,7 +191,7 @@ public class RobotDetailTests
         foreach (string button in new[] { "Close", "Mask" })
         {
             GameObject window = Open(3);
-            Run("click " + Window + button);
+            TestScene.Run("click " + Window + button);
             Assert.False(pops.IsVisible(PopID.ServerUIRobotPanel));
             TestScene.Step(1);
             Assert.True(window == null);
@@ -207,19 +206,12 @@ public class RobotDetailTests
         Assert.True(panel == null);
     }
 
-    static string Run(string line)
-    {
-        StringWriter output = new StringWriter();
-        HostCommands.Run(line, output);
-        return output.ToString();
-    }
-
     /// <summary>
     /// Left-clicks the robot's item in the column and gives the window it opened.
     /// </summary>
     static GameObject Open(int robotid)
     {
-        Assert.Equal("", Run("click Canvas/ServerUI2023/RedRobotGroup/RobotItem[" + robotid + "]"));
+        Assert.Equal("", TestScene.Run("click Canvas/ServerUI2023/RedRobotGroup/RobotItem[" + robotid + "]"));
         return ServerUI2023.Instance.popManager.Popup[PopID.ServerUIRobotPanel];
     }
 

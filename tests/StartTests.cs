@@ -1,4 +1,3 @@
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,13 +6,6 @@ using Xunit;
 public class StartTests
 {
     private const string Screen = "Canvas/ServerUI2023";
-
-    private static string Run(string line)
-    {
-        StringWriter output = new StringWriter();
-        HostCommands.Run(line, output);
-        return output.ToString();
-    }
 
     [Fact]
     public void Start_AfterAFewFrames_ShowsTheOfflineScreen()
@@ -48,13 +40,13 @@ public class StartTests
     }
 
     [Fact]
-    public void ClickOnARobotItem_OpensTheRobotPanelUnderTheScreen_AndLoggingOutClosesIt()
+    public void ClickOnARobotItem_OpensTheRobotPanelUnderTheScreen_InPlaceOfAnOpenOne_AndLoggingOutClosesIt()
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
         App.Instance.FindUser_ByUID(3).m_data.m_status.connState = true;
 
-        Run("click " + Screen + "/RedRobotGroup/RobotItem[3]");
+        TestScene.Run("click " + Screen + "/RedRobotGroup/RobotItem[3]");
 
         PopManager pops = ServerUI2023.Instance.popManager;
         Assert.True(pops.IsVisible(PopID.ServerUIRobotPanel));
@@ -64,6 +56,13 @@ public class StartTests
         Assert.Equal(PopID.ServerUIRobotPanel, attribute.uid);
         Assert.Equal("ServerUI2023/RobotPanel", attribute.popPrefabName);
         Assert.Equal(2, attribute.priority);
+
+        // A second robot's window takes the first one's place.
+        App.Instance.FindUser_ByUID(4).m_data.m_status.connState = true;
+        TestScene.Run("click " + Screen + "/RedRobotGroup/RobotItem[4]");
+        TestScene.Step(1);
+        Assert.True(panel == null);
+        panel = pops.Popup[PopID.ServerUIRobotPanel];
 
         App.Instance.app_login_time = 0;
         TestScene.Step(2);
@@ -78,18 +77,18 @@ public class StartTests
         GameObject operation = TestScene.Find(root, "ServerUI2023/OperationPanel");
         int children = operation.transform.childCount;
 
-        Assert.Equal("no object at " + Screen + "/OperationPanel/Nothing\n", Run("click " + Screen + "/OperationPanel/Nothing"));
-        Assert.Equal("no object at " + Screen + "/RedRobotGroup/RobotItem[8]\n", Run("click " + Screen + "/RedRobotGroup/RobotItem[8]"));
+        Assert.Equal("no object at " + Screen + "/OperationPanel/Nothing\n", TestScene.Run("click " + Screen + "/OperationPanel/Nothing"));
+        Assert.Equal("no object at " + Screen + "/RedRobotGroup/RobotItem[8]\n", TestScene.Run("click " + Screen + "/RedRobotGroup/RobotItem[8]"));
         Assert.Equal(children, operation.transform.childCount);
 
         string prepare = Screen + "/OperationPanel/Operation/ProgressControlPanel/Prepare";
-        Assert.Equal(prepare + " is hidden\n", Run("click " + prepare));
+        Assert.Equal(prepare + " is hidden\n", TestScene.Run("click " + prepare));
         string resetAll = Screen + "/OperationPanel/Operation/ResetAll";
-        Assert.Equal(resetAll + " is not interactable\n", Run("click " + resetAll));
+        Assert.Equal(resetAll + " is not interactable\n", TestScene.Run("click " + resetAll));
         TestScene.Step(1);
         Assert.False(TestScene.Find(operation, "SecondaryConfirmation").activeSelf);
 
-        Assert.StartsWith("unknown command: press\n", Run("press " + resetAll));
+        Assert.StartsWith("unknown command: press\n", TestScene.Run("press " + resetAll));
     }
 
     [Fact]
@@ -97,10 +96,10 @@ public class StartTests
     {
         TestScene.Start();
         string money = Screen + "/OperationPanel/MoreOperation/MoneyControl/RedAddMoneyNum";
-        Run("click " + Screen + "/OperationPanel/Operation/MoreOperation");
-        Run("type " + money + " 12 5");
+        TestScene.Run("click " + Screen + "/OperationPanel/Operation/MoreOperation");
+        TestScene.Run("type " + money + " 12 5");
 
-        string[] lines = Run("show " + Screen).TrimEnd('\n').Split('\n');
+        string[] lines = TestScene.Run("show " + Screen).TrimEnd('\n').Split('\n');
 
         foreach (string line in lines)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -64,6 +65,26 @@ public static class TestScene
         header.dataLen = (uint)body.Length;
         App.Instance.PostEvent(new RecvProtoEvent(header, body));
         Step(1);
+    }
+
+    /// <summary>
+    /// The server's progress notify, as PanelBase receives it.
+    /// </summary>
+    public static void Progress(int progress)
+    {
+        S1BattleProto2022ClientCurrentProgress msg = new S1BattleProto2022ClientCurrentProgress();
+        msg.CurProgress = progress;
+        Receive((int)e_Proto_BattleDef.eBattleProto2022_C2S_CurrentProgressNotify, msg);
+    }
+
+    /// <summary>
+    /// A host command line, run as the host runs it; gives what it printed.
+    /// </summary>
+    public static string Run(string line)
+    {
+        StringWriter output = new StringWriter();
+        HostCommands.Run(line, output);
+        return output.ToString();
     }
 
     public static void LogIn()

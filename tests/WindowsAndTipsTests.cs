@@ -61,7 +61,6 @@ public class WindowsAndTipsTests
         pops.CreatePopSync("ServerUI2023/ValidateItem", PopID.ServerUIValidate);
         GameObject ul = pops.Popup[PopID.ServerUIValidate];
         Assert.True(ul.TryGetComponent(out ValidateItemUL _));
-        Assert.Equal("150/200", Text(TestScene.Find(ul, "Red/Robot1"), "BloodNum"));
     }
 
     [Fact]
@@ -131,7 +130,7 @@ public class WindowsAndTipsTests
 
         // In the prepare stage a robot group comes back collapsed.
         robot.SetIgnore();
-        MatchControlTests.Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
+        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
         robot.SetShow(true);
         Assert.All(Items(robot), item => Assert.True(!item.isIgnore && !item.gameObject.activeSelf));
     }

@@ -8,15 +8,8 @@ namespace TMPro
         public enum ContentType
         {
             Standard,
-            Autocorrected,
             IntegerNumber,
-            DecimalNumber,
-            Alphanumeric,
-            Name,
-            EmailAddress,
-            Password,
-            Pin,
-            Custom
+            DecimalNumber
         }
 
         public string text { get; set; } = "";

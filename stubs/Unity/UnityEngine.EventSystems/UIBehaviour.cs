@@ -3,15 +3,7 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
-        protected virtual void Awake()
-        {
-        }
-
         protected virtual void Start()
-        {
-        }
-
-        protected virtual void OnDestroy()
         {
         }
     }

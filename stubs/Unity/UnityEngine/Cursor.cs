@@ -3,15 +3,13 @@ namespace UnityEngine
 {
     public enum CursorMode
     {
-        Auto,
-        ForceSoftware
+        Auto
     }
 
     public enum CursorLockMode
     {
         None,
-        Locked,
-        Confined
+        Locked
     }
 
     public static class Cursor

@@ -6,10 +6,8 @@ namespace UnityEngine
     public enum LogType
     {
         Error,
-        Assert,
         Warning,
-        Log,
-        Exception
+        Log
     }
 
     /// <summary>
