@@ -25,11 +25,7 @@ public class RobotColumnTests
         talent.data.Add(new S1BattleProto2022ClientTalentItem());
         talent.data.Add(new S1BattleProto2022ClientTalentItem());
         TestScene.Receive(S1BattleProto2022_ClientDefine.S1BattleProto2022_ClientTalentDataNotify, talent);
-        S1BattleProto2022ClientsServerBaseSync baseSync = new S1BattleProto2022ClientsServerBaseSync();
-        for (int i = 0; i < 22; i++)
-        {
-            baseSync.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
-        }
+        S1BattleProto2022ClientsServerBaseSync baseSync = BaseSync();
         baseSync.RobotsBaseSyncData[0].FixHp = 200;
         baseSync.RobotsBaseSyncData[2].FixHp = 100;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientsServerBaseSync, baseSync);
@@ -437,6 +433,16 @@ public class RobotColumnTests
         for (int i = 0; i < 22; i++)
         {
             msg.RobotsSyncDatas.Add(new S1BattleProto2022ClientRobotSyncData());
+        }
+        return msg;
+    }
+
+    internal static S1BattleProto2022ClientsServerBaseSync BaseSync()
+    {
+        S1BattleProto2022ClientsServerBaseSync msg = new S1BattleProto2022ClientsServerBaseSync();
+        for (int i = 0; i < 22; i++)
+        {
+            msg.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
         }
         return msg;
     }

@@ -20,7 +20,7 @@ public class RobotDetailTests
         TestScene.LogIn();
         RobotColumnTests.Online(3);
         Talent(3, 1, "初始设置", "初始设置");
-        S1BattleProto2022ClientsServerBaseSync baseSync = BaseSync();
+        S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[2].Level = 2;
         baseSync.RobotsBaseSyncData[2].FixExpUpgradeNeed = 100;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientsServerBaseSync, baseSync);
@@ -115,7 +115,7 @@ public class RobotDetailTests
         Application.logMessageReceivedThreaded += (text, stack, type) => log.Add(type + ": " + text);
         RobotColumnTests.Online(3);
         Talent(3, 0, "初始设置", "初始设置");
-        S1BattleProto2022ClientsServerBaseSync baseSync = BaseSync();
+        S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[2].Level = 2;
         baseSync.RobotsBaseSyncData[2].FixHp = 200;
         baseSync.RobotsBaseSyncData[2].FixPower = 60;
@@ -150,7 +150,7 @@ public class RobotDetailTests
         TestScene.Start();
         TestScene.LogIn();
         RobotColumnTests.Online(1);
-        S1BattleProto2022ClientsServerBaseSync baseSync = BaseSync();
+        S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[0].FixPower = 60;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientsServerBaseSync, baseSync);
         Power(40);
@@ -228,16 +228,6 @@ public class RobotDetailTests
     static string[] Texts(params string[] paths)
     {
         return Array.ConvertAll(paths, Text);
-    }
-
-    static S1BattleProto2022ClientsServerBaseSync BaseSync()
-    {
-        S1BattleProto2022ClientsServerBaseSync msg = new S1BattleProto2022ClientsServerBaseSync();
-        for (int i = 0; i < 22; i++)
-        {
-            msg.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
-        }
-        return msg;
     }
 
     static void Talent(byte robotid, byte isBalance, string chassis, string shooter)

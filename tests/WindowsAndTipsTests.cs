@@ -21,11 +21,7 @@ public class WindowsAndTipsTests
         TestScene.Start();
         TestScene.LogIn();
         RobotColumnTests.Online(1, 103);
-        S1BattleProto2022ClientsServerBaseSync baseSync = new S1BattleProto2022ClientsServerBaseSync();
-        for (int i = 0; i < 22; i++)
-        {
-            baseSync.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
-        }
+        S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[0].FixHp = 200;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientsServerBaseSync, baseSync);
         S1BattleProto2022ClientsServerSync sync = RobotColumnTests.ServerSync();
