@@ -569,7 +569,7 @@ using System.Collections.Generic;
 			/// <returns></returns>
 			public override int GetSize()
 			{
-				return 66;
+				return 68;
 			}
 		}
 	#endregion

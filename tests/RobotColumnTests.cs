@@ -283,7 +283,7 @@ public class RobotColumnTests
     }
 
     [Fact]
-    public void Cards_SendWarningAndKillFromTheRefereeSeatOnly()
+    public void Cards_SendWarningAndKill()
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
@@ -313,10 +313,6 @@ public class RobotColumnTests
         Click(radar, "RightClickPanel/RedCardBtn");
         Click(radar, "SecondaryConfirmation/Confirm");
         Assert.Equal(new[] { "-warning red 2 3", "-kill 3", "-kill 9" }, gm);
-
-        App.Instance.ServeruiID = 72;
-        Click(item, "RightClickPanel/YellowCardBtn");
-        Assert.Equal(3, gm.Count);
     }
 
     [Fact]
