@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -138,22 +139,30 @@ public class Network
     }
 
     /// <summary>
-    /// Reads whole frames until the link ends; ReadExactly waits for the rest of a partial header
-    /// or body, and bytes of the next frame stay in the stream for the next read.
+    /// The next whole frame of stream; ReadExactly waits for the rest of a partial header or body,
+    /// and bytes of the next frame stay in the stream for the next read.
+    /// </summary>
+    public static RecvProtoEvent ReadFrame(Stream stream)
+    {
+        byte[] headerBytes = new byte[S1ProtoHeader.Size];
+        stream.ReadExactly(headerBytes, 0, headerBytes.Length);
+        S1ProtoHeader header = new S1ProtoHeader();
+        header.UnPack(new ByteBuffer(headerBytes));
+        byte[] body = new byte[header.dataLen];
+        stream.ReadExactly(body, 0, body.Length);
+        return new RecvProtoEvent(header, body);
+    }
+
+    /// <summary>
+    /// Reads whole frames until the link ends.
     /// </summary>
     private void Receive(TcpClient client, NetworkStream stream)
     {
-        byte[] headerBytes = new byte[S1ProtoHeader.Size];
         try
         {
             while (true)
             {
-                stream.ReadExactly(headerBytes, 0, headerBytes.Length);
-                S1ProtoHeader header = new S1ProtoHeader();
-                header.UnPack(new ByteBuffer(headerBytes));
-                byte[] body = new byte[header.dataLen];
-                stream.ReadExactly(body, 0, body.Length);
-                App.Instance.PostEvent(new RecvProtoEvent(header, body));
+                App.Instance.PostEvent(ReadFrame(stream));
             }
         }
         catch (Exception)

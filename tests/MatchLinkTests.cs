@@ -153,12 +153,7 @@ public class MatchLinkTests : IDisposable
         {
             return null;
         }
-        byte[] headerBytes = new byte[S1ProtoHeader.Size];
-        client.GetStream().ReadExactly(headerBytes, 0, headerBytes.Length);
-        S1ProtoHeader header = new S1ProtoHeader();
-        header.UnPack(new ByteBuffer(headerBytes));
-        client.GetStream().ReadExactly(new byte[header.dataLen], 0, (int)header.dataLen);
-        return header;
+        return Network.ReadFrame(client.GetStream()).header;
     }
 
     private static void Write(TcpClient client, int protoID, S1ProtoBase msg)

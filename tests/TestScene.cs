@@ -57,13 +57,7 @@ public static class TestScene
     /// </summary>
     public static void Receive(int protoID, S1ProtoBase msg)
     {
-        ByteBuffer buffer = new ByteBuffer();
-        msg.Pack(buffer);
-        byte[] body = buffer.ToBytes();
-        S1ProtoHeader header = new S1ProtoHeader();
-        header.protoID = protoID;
-        header.dataLen = (uint)body.Length;
-        App.Instance.PostEvent(new RecvProtoEvent(header, body));
+        App.Instance.PostEvent(Network.ReadFrame(new MemoryStream(Network.Frame(protoID, msg))));
         Step(1);
     }
 

@@ -26,17 +26,12 @@ public class MatchConnection
     public void Run()
     {
         Console.WriteLine("控制台已连接 {0}", m_client.Client.RemoteEndPoint);
-        byte[] headerBytes = new byte[S1ProtoHeader.Size];
         try
         {
             while (true)
             {
-                m_stream.ReadExactly(headerBytes, 0, headerBytes.Length);
-                S1ProtoHeader header = new S1ProtoHeader();
-                header.UnPack(new ByteBuffer(headerBytes));
-                byte[] body = new byte[header.dataLen];
-                m_stream.ReadExactly(body, 0, body.Length);
-                Handle(header, new ByteBuffer(body));
+                RecvProtoEvent frame = Network.ReadFrame(m_stream);
+                Handle(frame.header, new ByteBuffer(frame.body));
             }
         }
         catch (Exception e) when (e is IOException || e is ObjectDisposedException)
