@@ -24,80 +24,89 @@ public static class HostCommands
     /// </summary>
     public static void Run(string line, TextWriter output)
     {
-        string[] words = line.Trim().Split(' ', 2, StringSplitOptions.TrimEntries);
+        string[] words = Words(line);
         string command = words[0];
-        string rest = words.Length > 1 ? words[1] : "";
-        if (command == "")
-        {
-            return;
-        }
-        if (command != "click" && command != "rclick" && command != "type" && command != "hover" && command != "leave" && command != "show")
-        {
-            output.WriteLine("unknown command: " + command);
-            output.WriteLine(Usage);
-            return;
-        }
-        if (command == "show" && rest == "")
-        {
-            foreach (GameObject root in PlayerLoop.Roots)
-            {
-                Show(root, output);
-            }
-            return;
-        }
-
+        string path = words.Length > 1 ? words[1] : "";
         string text = "";
         if (command == "type")
         {
-            string[] pathAndText = rest.Split(' ', 2);
-            rest = pathAndText[0];
+            string[] pathAndText = path.Split(' ', 2);
+            path = pathAndText[0];
             text = pathAndText.Length > 1 ? pathAndText[1] : "";
         }
-        if (rest == "")
+
+        Action<GameObject> apply;
+        switch (command)
+        {
+            case "":
+                return;
+            case "click":
+                apply = target => Click(target, path, output);
+                break;
+            case "rclick":
+                apply = target => Notify<IPointerClickHandler>(target, "nothing to right-click at " + path, output,
+                    handler => handler.OnPointerClick(new PointerEventData { button = PointerEventData.InputButton.Right }));
+                break;
+            case "type":
+                apply = target => TypeText(target, path, text, output);
+                break;
+            case "hover":
+                apply = target => Notify<IPointerEnterHandler>(target, "nothing reacts to the pointer at " + path, output,
+                    handler => handler.OnPointerEnter(new PointerEventData()));
+                break;
+            case "leave":
+                apply = target => Notify<IPointerExitHandler>(target, "nothing reacts to the pointer at " + path, output,
+                    handler => handler.OnPointerExit(new PointerEventData()));
+                break;
+            case "show":
+                if (path == "")
+                {
+                    foreach (GameObject root in PlayerLoop.Roots)
+                    {
+                        Show(root, output);
+                    }
+                    return;
+                }
+                apply = target => Show(target, output);
+                break;
+            default:
+                output.WriteLine("unknown command: " + command);
+                output.WriteLine(Usage);
+                return;
+        }
+
+        if (path == "")
         {
             output.WriteLine(command + " needs a PATH");
             return;
         }
-        GameObject target = Resolve(rest);
-        if (target == null)
+        GameObject found = Resolve(path);
+        if (found == null)
         {
-            output.WriteLine("no object at " + rest);
+            output.WriteLine("no object at " + path);
             return;
         }
-        if (!target.activeInHierarchy)
+        if (!found.activeInHierarchy)
         {
-            output.WriteLine(rest + " is hidden");
+            output.WriteLine(path + " is hidden");
             return;
         }
-
         try
         {
-            switch (command)
-            {
-                case "click":
-                    Click(target, rest, output);
-                    break;
-                case "rclick":
-                    RightClick(target, rest, output);
-                    break;
-                case "type":
-                    TypeText(target, rest, text, output);
-                    break;
-                case "hover":
-                    Hover(target, rest, output);
-                    break;
-                case "leave":
-                    Leave(target, rest, output);
-                    break;
-                case "show":
-                    Show(target, output);
-                    break;
-            }
+            apply(found);
         }
         catch (Exception e)
         {
             Debug.LogError(e);
         }
+    }
+
+    /// <summary>
+    /// A command line's first word and, where there is more, the rest of it.
+    /// </summary>
+    internal static string[] Words(string line)
+    {
+        return line.Trim().Split(' ', 2, StringSplitOptions.TrimEntries);
     }
 
     /// <summary>
@@ -189,21 +198,6 @@ public static class HostCommands
         }
     }
 
-    private static void RightClick(GameObject target, string path, TextWriter output)
-    {
-        IPointerClickHandler[] handlers = target.GetComponents<IPointerClickHandler>();
-        if (handlers.Length == 0)
-        {
-            output.WriteLine("nothing to right-click at " + path);
-        }
-        foreach (IPointerClickHandler handler in handlers)
-        {
-            PointerEventData eventData = new PointerEventData();
-            eventData.button = PointerEventData.InputButton.Right;
-            handler.OnPointerClick(eventData);
-        }
-    }
-
     private static void TypeText(GameObject target, string path, string text, TextWriter output)
     {
         if (!target.TryGetComponent(out TMP_InputField input))
@@ -220,29 +214,19 @@ public static class HostCommands
         }
     }
 
-    private static void Hover(GameObject target, string path, TextWriter output)
+    /// <summary>
+    /// Calls each handler of type T on the object; where it has none, says so.
+    /// </summary>
+    private static void Notify<T>(GameObject target, string none, TextWriter output, Action<T> call)
     {
-        IPointerEnterHandler[] handlers = target.GetComponents<IPointerEnterHandler>();
+        T[] handlers = target.GetComponents<T>();
         if (handlers.Length == 0)
         {
-            output.WriteLine("nothing reacts to the pointer at " + path);
+            output.WriteLine(none);
         }
-        foreach (IPointerEnterHandler handler in handlers)
+        foreach (T handler in handlers)
         {
-            handler.OnPointerEnter(new PointerEventData());
-        }
-    }
-
-    private static void Leave(GameObject target, string path, TextWriter output)
-    {
-        IPointerExitHandler[] handlers = target.GetComponents<IPointerExitHandler>();
-        if (handlers.Length == 0)
-        {
-            output.WriteLine("nothing reacts to the pointer at " + path);
-        }
-        foreach (IPointerExitHandler handler in handlers)
-        {
-            handler.OnPointerExit(new PointerEventData());
+            call(handler);
         }
     }
 

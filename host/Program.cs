@@ -42,7 +42,7 @@ public static class Program
             }
             while (!quit && waitFrames == 0 && commands.TryDequeue(out string line))
             {
-                string[] words = line.Trim().Split(' ', 2, StringSplitOptions.TrimEntries);
+                string[] words = HostCommands.Words(line);
                 if (words[0] == "quit")
                 {
                     quit = true;

@@ -9,11 +9,9 @@ public static class SceneBuilder
 {
     public static GameObject Build()
     {
-        GameObject camera = new GameObject("Main Camera");
-        camera.AddComponent<Camera>();
+        new GameObject("Main Camera");
 
         GameObject root = new GameObject("Canvas");
-        root.AddComponent<Canvas>();
         root.AddComponent<App>();
 
         GameObject screen = Child(root, "ServerUI2023");

@@ -497,8 +497,7 @@ public class App : MonoBehaviour
             parse_ev.header = ev.header;
             parse_ev.body = proto;
 
-            // The decoded proto goes back to the loop as a ParseProtoEvent (id 2); the raw
-            // RecvProtoEvent is not posted again, so handlers bound to id 1 see it only once.
+            // The decoded proto goes back to the loop as a ParseProtoEvent (id 2).
             Instance.PostEvent(parse_ev);
             Debuger.Log(DebugLogEnum.COMMON, "recv packet " + proto.ToString());
         }
@@ -649,7 +648,7 @@ public class App : MonoBehaviour
             Debuger.Log(DebugLogEnum.COMMON, "Disconnect Server");
             app_login_time = 0;
             //db
-            // Op -1 drops the buff icons too, which the robot items hide while logged out.
+            // Robot items are hidden while logged out, so their buff grids do not clear themselves.
             ClearUsersBuff();
             UserDateInit();
 

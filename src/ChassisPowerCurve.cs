@@ -1,9 +1,8 @@
-using TMPro;
 using UnityEngine;
 
 /// <summary>
 /// Chassis power curve of the robot detail window: the robot's chassis power as a point on the
-/// LineChart once a second, beside its chassis power limit.
+/// LineChart once a second.
 /// </summary>
 public class ChassisPowerCurve : MonoBehaviour
 {
@@ -11,7 +10,6 @@ public class ChassisPowerCurve : MonoBehaviour
     const float PointInterval = 1f;
 
     LineChart PowerLineChart;
-    TMP_Text PowerMaxNum;
 
     User robot;
     float m_pointTime;
@@ -20,13 +18,11 @@ public class ChassisPowerCurve : MonoBehaviour
     {
         robot = App.Instance.FindUser_ByUID((ulong)robotid);
         PowerLineChart = transform.Find("LineChart").GetComponent<LineChart>();
-        PowerMaxNum = transform.Find("PowerMaxNum").GetComponent<TMP_Text>();
     }
 
     // The chart sets itself up in its Start, so points are added from Update on, never in Init.
     void Update()
     {
-        PowerMaxNum.text = ((int)robot.GetVal(enumAttr.attr_Player_ChassisPowerMax)).ToString();
         m_pointTime += Time.deltaTime;
         if (m_pointTime < PointInterval)
         {

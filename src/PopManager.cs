@@ -21,17 +21,11 @@ public class PopManager
 
     /// <summary>
     /// Loads the window at once, puts it under the screen and sets it up from its row of
-    /// PopAttributeSheet; a unique window that is open already stays as it is, any other open
-    /// window of that id is closed.
+    /// PopAttributeSheet; an open window of that id is closed first.
     /// </summary>
     public void CreatePopSync(string prefabPath, PopID popId)
     {
         PopAttributeSheet.PopAttributeItem item = PopAttributeSheet.PopAttribute[popId];
-        if (item.IsUnique && IsVisible(popId))
-        {
-            return;
-        }
-        // One window a PopID: an open one of the same id gives way to the new one.
         DestroyPop(popId);
         GameObject pop = Addressables.InstantiateAsync(prefabPath).WaitForCompletion();
         pop.transform.SetParent(m_parent);

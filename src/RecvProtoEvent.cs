@@ -7,10 +7,6 @@ public class RecvProtoEvent : BaseEvent
     public S1ProtoHeader header;
     public byte[] body;
 
-    public RecvProtoEvent() : base(1)
-    {
-    }
-
     public RecvProtoEvent(S1ProtoHeader header, byte[] body) : base(1)
     {
         this.header = header;

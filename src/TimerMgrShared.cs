@@ -39,11 +39,6 @@ public class TimerMgrShared
         return timerID;
     }
 
-    public int AddTimer(int timerID, float delay, long callcount, TimerCallBack callback)
-    {
-        return AddTimer(timerID, delay, callcount, (Delegate)callback);
-    }
-
     public void RemoveTimer(int timerID)
     {
         m_timers.Remove(timerID);
@@ -70,14 +65,7 @@ public class TimerMgrShared
             {
                 m_timers.Remove(item.id);
             }
-            if (item.callback is TimerCallBack timerCallBack)
-            {
-                timerCallBack(item.id, item.fired);
-            }
-            else
-            {
-                item.callback.DynamicInvoke(item.id, item.fired);
-            }
+            item.callback.DynamicInvoke(item.id, item.fired);
         }
     }
 }

@@ -29,12 +29,11 @@ public class Timerr
     }
 
     /// <summary>
-    /// Starts the countdown again from zero, so isActive turns true once more after the same time;
-    /// Reset(true) leaves it run out at once.
+    /// Starts the countdown again from zero, so isActive turns true once more after the same time.
     /// </summary>
     public void Reset(bool active)
     {
-        m_elapsed = active ? m_time : 0;
+        m_elapsed = 0;
         m_running = true;
     }
 }

@@ -1,5 +1,4 @@
 public enum YesOrNo
 {
-    NO = 0,
     YES = 1,
 }

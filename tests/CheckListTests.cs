@@ -27,14 +27,14 @@ public class CheckListTests
         string[] lines = File.ReadAllLines(FilePath);
         Assert.Equal(lines, Labels(content));
 
-        Flip(content.GetChild(0));
-        Flip(content.GetChild(0));
+        TestScene.Click(content.GetChild(0).gameObject);
+        TestScene.Click(content.GetChild(0).gameObject);
         Assert.Equal(lines.Skip(2).Concat(lines.Take(2)), Labels(content));
-        Assert.Equal(0.6f, content.GetChild(4).Find("Lable").GetComponent<TMP_Text>().color.a);
+        Assert.Equal(0.6f, TestScene.Find(content.GetChild(4).gameObject, "Lable").GetComponent<TMP_Text>().color.a);
 
-        Flip(content.GetChild(4));
+        TestScene.Click(content.GetChild(4).gameObject);
         Assert.Equal(lines[1], Labels(content)[0]);
-        Assert.Equal(1f, content.GetChild(0).Find("Lable").GetComponent<TMP_Text>().color.a);
+        Assert.Equal(1f, TestScene.Find(content.GetChild(0).gameObject, "Lable").GetComponent<TMP_Text>().color.a);
 
         TestScene.Progress(GameProgressType.FREE);
         Assert.All(Enumerable.Range(0, content.childCount), i => Assert.False(content.GetChild(i).GetComponent<Toggle>().isOn));
@@ -93,20 +93,11 @@ public class CheckListTests
         TestScene.Wait(0.3f);
         for (int i = 0; i < content.childCount; i++)
         {
-            Flip(content.GetChild(0));
+            TestScene.Click(content.GetChild(0).gameObject);
         }
         TestScene.Progress(GameProgressType.PREPARE);
         TestScene.Wait(0.3f);
         Assert.Empty(orders);
-    }
-
-    /// <summary>
-    /// A click on an item's toggle, as the host gives it.
-    /// </summary>
-    private static void Flip(Transform item)
-    {
-        Toggle toggle = item.GetComponent<Toggle>();
-        toggle.isOn = !toggle.isOn;
     }
 
     private static List<string> Labels(Transform content)
@@ -114,7 +105,7 @@ public class CheckListTests
         List<string> labels = new List<string>();
         for (int i = 0; i < content.childCount; i++)
         {
-            labels.Add(content.GetChild(i).Find("Lable").GetComponent<TMP_Text>().text);
+            labels.Add(TestScene.Text(content.GetChild(i).gameObject, "Lable"));
         }
         return labels;
     }

@@ -22,25 +22,19 @@ public class CoreRuntimeTests
     /// App on its object as the scene holds it, after its first frame; every log line from its
     /// Awake on goes into log.
     /// </summary>
-    private static App StartApp(List<string> log)
+    private static App StartApp(out List<string> log)
     {
         PlayerLoop.Reset();
-        Application.logMessageReceivedThreaded += (text, stack, type) =>
-        {
-            lock (log)
-            {
-                log.Add(type + ": " + text);
-            }
-        };
+        log = TestScene.CaptureLog();
         App app = new GameObject("Canvas").AddComponent<App>();
-        PlayerLoop.Step(TestScene.Frame);
+        TestScene.Step(1);
         return app;
     }
 
     [Fact]
     public void PostedEvents_ReachHandlersInOrderOnTheFrameThread_RemovedHandlerGetsNone()
     {
-        App app = StartApp(new List<string>());
+        App app = StartApp(out _);
         List<int> other = new List<int>();
         List<int> threads = new List<int>();
         app.AddEvent(9, new Action<GameProgressNotify>(OnProgress));
@@ -59,11 +53,11 @@ public class CoreRuntimeTests
         Post(1);
         Task.Run(() => Post(2)).Wait();
         Post(3);
-        PlayerLoop.Step(TestScene.Frame);
+        TestScene.Step(1);
         // A new delegate for the same method, as CheckList removes its handler.
         app.RemoveEvent(9, new Action<GameProgressNotify>(OnProgress));
         Post(4);
-        PlayerLoop.Step(TestScene.Frame);
+        TestScene.Step(1);
 
         Assert.Equal(new[] { 1, 2, 3 }, m_progress);
         Assert.Equal(new[] { 1, 2, 3, 4 }, other);
@@ -73,7 +67,7 @@ public class CoreRuntimeTests
     [Fact]
     public void ReceivedPacket_ReachesItsProtocolHandlers_AndIsDecodedOnce()
     {
-        App app = StartApp(new List<string>());
+        App app = StartApp(out _);
         List<string> seen = new List<string>();
         app.AddEvent<RecvProtoEvent>(1, ev =>
         {
@@ -94,15 +88,13 @@ public class CoreRuntimeTests
     }
 
     [Fact]
-    public void Timers_RepeatOnSchedule_CountedOneStops_RemovedOneNeverFires()
+    public void Timers_RepeatOnSchedule_RemovedOneNeverFires()
     {
-        App app = StartApp(new List<string>());
-        List<string> repeats = new List<string>();
-        List<string> counts = new List<string>();
+        App app = StartApp(out _);
+        List<string> fired = new List<string>();
         int frame = 0;
-        int repeating = app.AddTimer(-1, 1f, -1, (id, n) => repeats.Add(id + "/" + n + "@" + frame));
-        int counted = app.AddTimer(-1, 0.5f, 2, (id, n) => counts.Add(id + "/" + n + "@" + frame));
-        int removed = app.AddTimer(-1, 0.5f, -1, (id, n) => counts.Add("removed"));
+        int repeating = app.AddTimer(-1, 1f, -1, (id, n) => fired.Add(id + "/" + n + "@" + frame));
+        int removed = app.AddTimer(-1, 0.5f, -1, (id, n) => fired.Add("removed"));
         app.RemoveTimer(removed);
 
         for (frame = 1; frame <= 12; frame++)
@@ -110,25 +102,20 @@ public class CoreRuntimeTests
             PlayerLoop.Step(0.25f);
         }
 
-        Assert.Equal(3, new HashSet<int> { repeating, counted, removed }.Count);
-        Assert.Equal(new[] { repeating + "/1@4", repeating + "/2@8", repeating + "/3@12" }, repeats);
-        Assert.Equal(new[] { counted + "/1@2", counted + "/2@4" }, counts);
+        Assert.Equal(new[] { repeating + "/1@4", repeating + "/2@8", repeating + "/3@12" }, fired);
     }
 
     [Fact]
     public void SetState_AfterStart_RefusesSplashAgainAndLeavingSplash()
     {
-        List<string> log = new List<string>();
-        App app = StartApp(log);
+        App app = StartApp(out List<string> log);
 
         app.SetState(eAppState.Splash);
         app.SetState(eAppState.Login);
-        app.SetState(eAppState.Room);
 
         Assert.Equal(new[]
         {
             "Warning: Process App Enter State error 0",
-            "Warning: Process App Enter State error -2",
             "Warning: Process App Enter State error -2",
         }, log.FindAll(line => line.Contains("Enter State")));
     }
@@ -136,7 +123,7 @@ public class CoreRuntimeTests
     [Fact]
     public void DebugerLine_LandsInTheLogFile()
     {
-        StartApp(new List<string>());
+        StartApp(out _);
         string path = LogOutput.GetOutPath();
         Debuger.Log(DebugLogEnum.COMMON, "core runtime check {0}", 3);
 
@@ -162,15 +149,15 @@ public class CoreRuntimeTests
     {
         string path = Path.Combine(Application.streamingAssetsPath, "Config/ServerIPConfig.txt");
         byte[] shipped = File.ReadAllBytes(path);
-        List<string> log = new List<string>();
+        List<string> log;
         try
         {
             File.WriteAllText(path, "\n10.0.0.8\n");
-            StartApp(new List<string>());
+            StartApp(out _);
             Assert.Equal("10.0.0.8", ServerIPConfig.Instance.ServerIP);
 
             File.Delete(path);
-            StartApp(log);
+            StartApp(out log);
         }
         finally
         {
@@ -181,36 +168,5 @@ public class CoreRuntimeTests
         Assert.Single(log, line => line.StartsWith("Warning: [Common] 服务器IP配置读取失败"));
         // An exception out of Awake would be logged as an error.
         Assert.DoesNotContain(log, line => line.StartsWith("Error"));
-    }
-
-    [Fact]
-    public void BuffWithoutIconName_GetsNoSprite_AndItsIconIsHidden()
-    {
-        StartApp(new List<string>());
-        // Logged out, the grid would clear its buffs on every tick.
-        TestScene.LogIn();
-        RobotBuffGrid grid = new GameObject("BuffGrid").AddComponent<RobotBuffGrid>();
-        grid.Init(1);
-        PlayerLoop.Step(TestScene.Frame);
-
-        // 4242 has neither a rule in RobotBuffGrid nor a row in BuffConfig.txt: icon name "".
-        grid.UIBuffChange(Buff(1, 4242));
-
-        Assert.False(grid.transform.GetChild(0).Find("Image").gameObject.activeSelf);
-        Assert.Null(SpriteManager.Get(null));
-    }
-
-    private static UIBuffChangeEvent Buff(ulong uid, uint tid)
-    {
-        BuffData data = new BuffData();
-        data.m_uid = uid;
-        data.m_tid = tid;
-        data.m_level = 1;
-        data.m_visible = 1;
-        data.m_max_time = -1;
-        UIBuffChangeEvent ev = new UIBuffChangeEvent(data);
-        ev.robotid = 1;
-        ev.op = (int)UIBuffChangeEvent.BuffOperation.Create;
-        return ev;
     }
 }

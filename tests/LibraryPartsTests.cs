@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Parts other code calls: RobotProtoIDConvertor, Utility's helpers and the marshalled structs.
+/// The library parts: RobotProtoIDConvertor, Utility's helpers and the marshalled structs.
 /// </summary>
 public class LibraryPartsTests
 {
@@ -55,17 +55,14 @@ public class LibraryPartsTests
     public void GMOrder_FormattedAndSentFromSeat71Only()
     {
         TestScene.Start();
-        List<S1BattleProto2022ClientGMCommand> sent = new List<S1BattleProto2022ClientGMCommand>();
-        App.Instance.AddEvent(0, new Action<SendProtoEvent>(ev => sent.Add((S1BattleProto2022ClientGMCommand)ev.proto)));
+        List<string> sent = TestScene.CaptureGM();
 
         Utility.JudgeSendGMOrder("-upgrade {0} {1}", 3, 2);
         App.Instance.ServeruiID = 72;
         Utility.JudgeSendGMOrder("-pause");
         TestScene.Step(1);
 
-        Assert.Single(sent);
-        Assert.Equal("-upgrade 3 2", sent[0].cmd);
-        Assert.Equal(12, sent[0].len);
+        Assert.Equal(new[] { "-upgrade 3 2" }, sent);
     }
 
     [Fact]

@@ -38,7 +38,7 @@ public class MatchControlTests
     {
         GameObject root = TestScene.Start();
         Assert.False(TestScene.Find(root, Panel + "MoreOperation").activeSelf);
-        Click(root, Main + "MoreOperation");
+        TestScene.Click(root, Main + "MoreOperation");
         Assert.True(TestScene.Find(root, Panel + "MoreOperation").activeSelf);
         Assert.Equal("返回主面板", TestScene.Find(root, Main + "MoreOperation").GetComponentInChildren<TMP_Text>().text);
         Assert.Equal("", Usable(root, Main, MainControls));
@@ -82,39 +82,39 @@ public class MatchControlTests
         List<string> orders = TestScene.CaptureGM();
         TestScene.LogIn();
         TestScene.Progress(GameProgressType.FREE);
-        Click(root, Main + "ProgressControlPanel/Prepare");
-        Click(root, Main + "KickOutAll");
+        TestScene.Click(root, Main + "ProgressControlPanel/Prepare");
+        TestScene.Click(root, Main + "KickOutAll");
         Confirm(root, "踢出所有机器人？");
-        Click(root, Main + "ResetAll");
+        TestScene.Click(root, Main + "ResetAll");
         Confirm(root, "重置所有机器人？");
 
         TestScene.Progress(GameProgressType.PREPARE);
-        Click(root, Main + "ProgressControlPanel/SelfCheck");
+        TestScene.Click(root, Main + "ProgressControlPanel/SelfCheck");
         Confirm(root, "进入15s自检？");
-        Click(root, Main + "ProgressControlPanel/Freeze");
+        TestScene.Click(root, Main + "ProgressControlPanel/Freeze");
         Confirm(root, "进入5s倒计时？");
-        Click(root, Main + "ProgressControlPanel/ResetBattle");
+        TestScene.Click(root, Main + "ProgressControlPanel/ResetBattle");
         Confirm(root, "重置比赛？");
-        Click(root, Main + "ProgressControlPanel/OfficialTechnicalPause/StartPause");
+        TestScene.Click(root, Main + "ProgressControlPanel/OfficialTechnicalPause/StartPause");
 
         TestScene.Progress(GameProgressType.BATTLE);
-        Click(root, Main + "BattleControlPanel/RedDefeat");
+        TestScene.Click(root, Main + "BattleControlPanel/RedDefeat");
         Confirm(root, "判定红方负？");
-        Click(root, Main + "BattleControlPanel/BlueDefeat");
+        TestScene.Click(root, Main + "BattleControlPanel/BlueDefeat");
         Confirm(root, "判定蓝方负？");
-        Click(root, Main + "BattleControlPanel/Draw");
+        TestScene.Click(root, Main + "BattleControlPanel/Draw");
         Confirm(root, "异常终止比赛？");
-        Click(root, Main + "BothWarning");
-        Click(root, Main + "ServerKillAll");
+        TestScene.Click(root, Main + "BothWarning");
+        TestScene.Click(root, Main + "ServerKillAll");
         Confirm(root, "罚下所有机器人？");
-        Click(root, Main + "MoreOperation");
+        TestScene.Click(root, Main + "MoreOperation");
         TestScene.Find(root, More + "MoneyControl/RedAddMoneyNum").GetComponent<TMP_InputField>().text = "100";
-        Click(root, More + "MoneyControl/RedAddMoney");
+        TestScene.Click(root, More + "MoneyControl/RedAddMoney");
         TestScene.Find(root, More + "MoneyControl/BlueAddMoneyNum").GetComponent<TMP_InputField>().text = "12.5";
-        Click(root, More + "MoneyControl/BlueAddMoney");
+        TestScene.Click(root, More + "MoneyControl/BlueAddMoney");
 
         TestScene.Progress(GameProgressType.BATTLE_VALIDATE);
-        Click(root, Main + "BattleValidateControlPanel/ResetGame");
+        TestScene.Click(root, Main + "BattleValidateControlPanel/ResetGame");
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
 
         Assert.Equal(new[]
@@ -133,8 +133,8 @@ public class MatchControlTests
         List<string> orders = TestScene.CaptureGM();
         TestScene.LogIn();
         TestScene.Progress(GameProgressType.PREPARE);
-        Click(root, Main + "ProgressControlPanel/SelfCheck");
-        Click(root, Dialog + "Cancel");
+        TestScene.Click(root, Main + "ProgressControlPanel/SelfCheck");
+        TestScene.Click(root, Dialog + "Cancel");
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
 
         // The verdict buttons are disabled in the countdown; a click that reached one opens nothing.
@@ -143,11 +143,11 @@ public class MatchControlTests
         TestScene.Find(root, More + "MProgressControlPanel/MDraw").GetComponent<Button>().onClick.Invoke();
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
 
-        Click(root, Main + "MoreOperation");
+        TestScene.Click(root, Main + "MoreOperation");
         foreach (string text in new[] { "", "abc" })
         {
             TestScene.Find(root, More + "MoneyControl/RedAddMoneyNum").GetComponent<TMP_InputField>().text = text;
-            Click(root, More + "MoneyControl/RedAddMoney");
+            TestScene.Click(root, More + "MoneyControl/RedAddMoney");
         }
         Assert.Empty(orders);
     }
@@ -158,15 +158,15 @@ public class MatchControlTests
         GameObject root = TestScene.Start();
         List<string> orders = TestScene.CaptureGM();
         TestScene.Progress(GameProgressType.BATTLE);
-        Click(root, Main + "MoreOperation");
+        TestScene.Click(root, Main + "MoreOperation");
         TestScene.Find(root, More + "MoneyControl/RedAddMoneyNum").GetComponent<TMP_InputField>().text = "100";
         foreach (string path in new[] { "BattleControlPanel/RedDefeat", "BothWarning", "ServerKillAll" })
         {
-            Click(root, Main + path);
+            TestScene.Click(root, Main + path);
         }
         foreach (string path in new[] { "MProgressControlPanel/MResetGame", "MBothWarning", "MoneyControl/RedAddMoney" })
         {
-            Click(root, More + path);
+            TestScene.Click(root, More + path);
         }
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
         Assert.Empty(orders);
@@ -183,20 +183,20 @@ public class MatchControlTests
         PauseInfo(1, 0, 65.5f);
         Assert.True(pause.activeSelf);
         Assert.True(App.Instance.isPaused);
-        Assert.Equal("官方技术暂停", Text(pause, "Label"));
-        Assert.Equal("01:05", Text(pause, "PausedTime"));
+        Assert.Equal("官方技术暂停", TestScene.Text(pause, "Label"));
+        Assert.Equal("01:05", TestScene.Text(pause, "PausedTime"));
         TestScene.Wait(2);
-        Assert.Equal("01:07", Text(pause, "PausedTime"));
-        Assert.Equal("短暂停剩余2次", Text(root, Main + "ProgressControlPanel/RedTechnicalPause/ShortPauseLeft"));
-        Assert.Equal("长暂停剩余1次", Text(root, Main + "ProgressControlPanel/RedTechnicalPause/LongPauseLeft"));
-        Assert.Equal("短暂停剩余0次", Text(root, Main + "ProgressControlPanel/BlueTechnicalPause/ShortPauseLeft"));
-        Assert.Equal("长暂停剩余3次", Text(root, Main + "ProgressControlPanel/BlueTechnicalPause/LongPauseLeft"));
+        Assert.Equal("01:07", TestScene.Text(pause, "PausedTime"));
+        Assert.Equal("短暂停剩余2次", TestScene.Text(root, Main + "ProgressControlPanel/RedTechnicalPause/ShortPauseLeft"));
+        Assert.Equal("长暂停剩余1次", TestScene.Text(root, Main + "ProgressControlPanel/RedTechnicalPause/LongPauseLeft"));
+        Assert.Equal("短暂停剩余0次", TestScene.Text(root, Main + "ProgressControlPanel/BlueTechnicalPause/ShortPauseLeft"));
+        Assert.Equal("长暂停剩余3次", TestScene.Text(root, Main + "ProgressControlPanel/BlueTechnicalPause/LongPauseLeft"));
 
         PauseInfo(3, 1, 0);
-        Assert.Equal("蓝方3分钟技术暂停", Text(pause, "Label"));
-        Assert.Equal("00:00", Text(pause, "PausedTime"));
+        Assert.Equal("蓝方3分钟技术暂停", TestScene.Text(pause, "Label"));
+        Assert.Equal("00:00", TestScene.Text(pause, "PausedTime"));
         PauseInfo(2, 0, 10);
-        Assert.Equal("红方2分钟技术暂停", Text(pause, "Label"));
+        Assert.Equal("红方2分钟技术暂停", TestScene.Text(pause, "Label"));
 
         PauseInfo(0, 0, 0);
         Assert.False(pause.activeSelf);
@@ -214,27 +214,11 @@ public class MatchControlTests
         TestScene.Receive(S1ProtoDef.ID_S1ProtoTechnicalPauseInfoNotify, msg);
     }
 
-    /// <summary>
-    /// Clicks a button as the host does: it must be shown and interactable. A frame follows.
-    /// </summary>
-    internal static void Click(GameObject root, string path)
-    {
-        GameObject target = TestScene.Find(root, path);
-        Assert.True(target.activeInHierarchy && target.GetComponent<Button>().interactable, path);
-        target.GetComponent<Button>().onClick.Invoke();
-        TestScene.Step(1);
-    }
-
     private static void Confirm(GameObject root, string content)
     {
-        Assert.Equal(content, Text(root, Dialog + "Content"));
-        Click(root, Dialog + "Confirm");
+        Assert.Equal(content, TestScene.Text(root, Dialog + "Content"));
+        TestScene.Click(root, Dialog + "Confirm");
         Assert.False(TestScene.Find(root, Panel + "SecondaryConfirmation").activeSelf);
-    }
-
-    private static string Text(GameObject root, string path)
-    {
-        return TestScene.Find(root, path).GetComponent<TMP_Text>().text;
     }
 
     /// <summary>

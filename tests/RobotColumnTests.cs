@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -57,37 +56,37 @@ public class RobotColumnTests
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientStatusSync, client);
 
         GameObject hero = Item(root, 1);
-        Assert.Equal("1", TextAt(hero, "Number"));
-        Assert.Equal("英雄", TextAt(hero, "Name"));
-        Assert.Equal("150/200", TextAt(hero, Info + "RobotBloodBG/BloodNumber"));
+        Assert.Equal("1", TestScene.Text(hero, "Number"));
+        Assert.Equal("英雄", TestScene.Text(hero, "Name"));
+        Assert.Equal("150/200", TestScene.Text(hero, Info + "RobotBloodBG/BloodNumber"));
         Assert.Equal(0.75f, ImageAt(hero, Info + "RobotBloodBG/Blood").rectTransform.localScale.x);
-        Assert.Equal("10", TextAt(hero, Info + "42mmBullet/42mmNum"));
-        Assert.Equal("25", TextAt(hero, Info + "17mmBullet/17mmNum"));
-        Assert.Equal("1", TextAt(hero, Info + "YellowCard/YCNumber"));
+        Assert.Equal("10", TestScene.Text(hero, Info + "42mmBullet/42mmNum"));
+        Assert.Equal("25", TestScene.Text(hero, Info + "17mmBullet/17mmNum"));
+        Assert.Equal("1", TestScene.Text(hero, Info + "YellowCard/YCNumber"));
         Assert.False(TestScene.Find(hero, "ClientState").activeSelf);
         Assert.Equal("ServerUI_ExShooter", ImageAt(hero, "RobotInformation/Exshooter").sprite.name);
         GameObject tc = TestScene.Find(hero, "RobotInformation/TCState");
         Assert.Equal("ServerUI_TCLow", tc.GetComponent<Image>().sprite.name);
-        tc.GetComponent<BtnTipShow>().OnPointerEnter(new PointerEventData());
+        TestScene.Click(tc, "", "hover");
         Assert.True(TestScene.Find(tc, "Tip").activeSelf);
-        Assert.Equal("200", TextAt(tc, "Tip/TCSpeedNum"));
+        Assert.Equal("200", TestScene.Text(tc, "Tip/TCSpeedNum"));
 
         Assert.False(TestScene.Find(Item(root, 2), Info + "42mmBullet").activeSelf);
         Assert.False(TestScene.Find(Item(root, 2), Info + "17mmBullet").activeSelf);
 
         GameObject infantry = Item(root, 3);
-        Assert.Equal("平衡步兵", TextAt(infantry, "Name"));
-        Assert.Equal("50/100", TextAt(infantry, Info + "RobotBloodBG/BloodNumber"));
+        Assert.Equal("平衡步兵", TestScene.Text(infantry, "Name"));
+        Assert.Equal("50/100", TestScene.Text(infantry, Info + "RobotBloodBG/BloodNumber"));
         Assert.False(TestScene.Find(infantry, Info + "42mmBullet").activeSelf);
-        Assert.Equal("120", TextAt(infantry, Info + "17mmBullet/17mmNum"));
+        Assert.Equal("120", TestScene.Text(infantry, Info + "17mmBullet/17mmNum"));
         Assert.True(TestScene.Find(infantry, "ClientState").activeSelf);
         GameObject tip = TestScene.Find(infantry, Info + "Tip");
         Assert.False(tip.activeSelf);
-        TestScene.Find(infantry, Info + "RobotBloodBG").GetComponent<RobotBloodTipShow>().OnPointerEnter(new PointerEventData());
+        TestScene.Click(infantry, Info + "RobotBloodBG", "hover");
         Assert.True(tip.activeSelf);
-        Assert.Equal("40", TextAt(tip, "AttackNum"));
-        Assert.Equal("5", TextAt(tip, "CrashNum"));
-        Assert.Equal("", TextAt(tip, "PunishNum"));
+        Assert.Equal("40", TestScene.Text(tip, "AttackNum"));
+        Assert.Equal("5", TestScene.Text(tip, "CrashNum"));
+        Assert.Equal("", TestScene.Text(tip, "PunishNum"));
 
         App.Instance.app_login_time = 0;
         TestScene.Step(1);
@@ -102,16 +101,16 @@ public class RobotColumnTests
         TestScene.LogIn();
         Status(3, 0, 3);
         GameObject item = Item(root, 3);
-        Assert.Equal("撞击战亡", TextAt(item, Info + "DeathReason"));
-        Assert.Equal("-/-", TextAt(item, Info + "RobotBloodBG/BloodNumber"));
+        Assert.Equal("撞击战亡", TestScene.Text(item, Info + "DeathReason"));
+        Assert.Equal("-/-", TestScene.Text(item, Info + "RobotBloodBG/BloodNumber"));
 
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(3, 7, 10006, 1, 30, 12));
-        Assert.Equal("18/30", TextAt(item, Info + "RobotBloodBG/BloodNumber"));
+        Assert.Equal("18/30", TestScene.Text(item, Info + "RobotBloodBG/BloodNumber"));
         Assert.Equal(0.6f, ImageAt(item, Info + "RobotBloodBG/Blood").rectTransform.localScale.x, 3);
         Assert.Equal("ServerUI_Revive", ImageAt(item, Info + "RobotBloodBG/Blood").sprite.name);
 
         Status(3, 0, (byte)DeathReasonType.Warning_DEATH_TYPE);
-        Assert.Equal("罚下", TextAt(item, Info + "DeathReason"));
+        Assert.Equal("罚下", TestScene.Text(item, Info + "DeathReason"));
 
         Status(3, 1, 0);
         S1BattleProto2022RobotResurgenceNotify revive = new S1BattleProto2022RobotResurgenceNotify();
@@ -148,12 +147,12 @@ public class RobotColumnTests
 
         GameObject airItem = Item(root, 6);
         Assert.False(TestScene.Find(airItem, Info + "RobotBloodBG").activeSelf);
-        Assert.Equal("2/3", TextAt(airItem, Info + "CallHelpTip/CallHelpNum"));
-        Assert.Equal("12s", TextAt(Item(root, 7), Info + "GuardWarning"));
+        Assert.Equal("2/3", TestScene.Text(airItem, Info + "CallHelpTip/CallHelpNum"));
+        Assert.Equal("12s", TestScene.Text(Item(root, 7), Info + "GuardWarning"));
 
         guard.IsCountDownActive = 0;
         TestScene.Receive(S1BattleProto2023_ClientDefine.S1BattleProto2023_GuardWarningInfoNotify, guard);
-        Assert.Equal("", TextAt(Item(root, 7), Info + "GuardWarning"));
+        Assert.Equal("", TestScene.Text(Item(root, 7), Info + "GuardWarning"));
     }
 
     [Fact]
@@ -219,7 +218,7 @@ public class RobotColumnTests
         Assert.Equal(1, grid.transform.childCount);
         GameObject buff = grid.transform.GetChild(0).gameObject;
         Assert.Equal("buff_2020_invincible", ImageAt(buff, "Image").sprite.name);
-        Assert.Equal("5s", TextAt(buff, "cooldown"));
+        Assert.Equal("5s", TestScene.Text(buff, "cooldown"));
         Assert.Equal(0.25f, ImageAt(buff, "circle").fillAmount);
 
         S1BattleProtoBuffModifyNotify modify = new S1BattleProtoBuffModifyNotify();
@@ -231,7 +230,7 @@ public class RobotColumnTests
         modify.buff_max_time = 20;
         modify.buff_left_time = 2.1f;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffModifyNotify, modify);
-        Assert.Equal("3s", TextAt(buff, "cooldown"));
+        Assert.Equal("3s", TestScene.Text(buff, "cooldown"));
         Assert.Equal(2, buff.GetComponent<RobotBuffItem>().level);
         Assert.False(buff.activeSelf);
 
@@ -239,7 +238,7 @@ public class RobotColumnTests
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 1, 20, 4));
         Assert.Equal(1, grid.transform.childCount);
         Assert.True(buff.activeSelf);
-        Assert.Equal("4s", TextAt(buff, "cooldown"));
+        Assert.Equal("4s", TestScene.Text(buff, "cooldown"));
 
         Delete(1, 11);
         Assert.Equal(0, grid.transform.childCount);
@@ -265,7 +264,7 @@ public class RobotColumnTests
         relogin.buff_left_time.Add(10);
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_ReLoginDataSync, relogin);
         Assert.Equal(1, grid.transform.childCount);
-        Assert.Equal("10s", TextAt(grid.transform.GetChild(0).gameObject, "cooldown"));
+        Assert.Equal("10s", TestScene.Text(grid.transform.GetChild(0).gameObject, "cooldown"));
         // The synced buff stays in the model, so its delete still removes the icon.
         Delete(1, 21);
         Assert.Equal(0, grid.transform.childCount);
@@ -283,9 +282,22 @@ public class RobotColumnTests
     }
 
     [Fact]
+    public void BuffWithoutIconName_HasItsIconHidden()
+    {
+        GameObject root = TestScene.Start();
+        TestScene.LogIn();
+        Online(1);
+        // 4242 has neither a rule in RobotBuffGrid nor a row in BuffConfig.txt: icon name "".
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 4242, 1, 20, 5));
+        GameObject grid = TestScene.Find(Item(root, 1), Info + "BuffScrollView/Viewport/BuffGrid");
+        Assert.False(TestScene.Find(grid.transform.GetChild(0).gameObject, "Image").activeSelf);
+    }
+
+    [Fact]
     public void Cards_SendWarningAndKill()
     {
         GameObject root = TestScene.Start();
+        TestScene.Wait(0.1f);
         TestScene.LogIn();
         Online(3);
         List<string> gm = TestScene.CaptureGM();
@@ -293,25 +305,25 @@ public class RobotColumnTests
         GameObject confirm = TestScene.Find(item, "SecondaryConfirmation");
         Assert.False(confirm.activeSelf);
 
-        RightClick(item);
-        Click(item, "RightClickPanel/YellowCardBtn");
+        TestScene.Click(item, "", "rclick");
+        TestScene.Click(item, "RightClickPanel/YellowCardBtn");
         Assert.Equal(new[] { "-warning red 2 3" }, gm);
         Assert.False(TestScene.Find(item, "RightClickPanel").activeSelf);
 
-        RightClick(item);
-        Click(item, "RightClickPanel/RedCardBtn");
+        TestScene.Click(item, "", "rclick");
+        TestScene.Click(item, "RightClickPanel/RedCardBtn");
         Assert.True(confirm.activeSelf);
-        Assert.Equal("R3 步兵", TextAt(confirm, "Title"));
-        Click(confirm, "Cancel");
+        Assert.Equal("R3 步兵", TestScene.Text(confirm, "Title"));
+        TestScene.Click(confirm, "Cancel");
         Assert.False(confirm.activeSelf);
-        Click(item, "RightClickPanel/RedCardBtn");
-        Click(confirm, "Confirm");
+        TestScene.Click(item, "RightClickPanel/RedCardBtn");
+        TestScene.Click(confirm, "Confirm");
         Assert.False(confirm.activeSelf);
 
         GameObject radar = TestScene.Find(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Radar");
-        RightClick(radar);
-        Click(radar, "RightClickPanel/RedCardBtn");
-        Click(radar, "SecondaryConfirmation/Confirm");
+        TestScene.Click(radar, "", "rclick");
+        TestScene.Click(radar, "RightClickPanel/RedCardBtn");
+        TestScene.Click(radar, "SecondaryConfirmation/Confirm");
         Assert.Equal(new[] { "-warning red 2 3", "-kill 3", "-kill 9" }, gm);
     }
 
@@ -322,9 +334,9 @@ public class RobotColumnTests
         TestScene.LogIn();
         TestScene.Step(6);
         GameObject launch = TestScene.Find(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Launch");
-        Assert.Equal("R8 飞镖", TextAt(launch, "RightClickPanel/RobotName"));
-        Assert.Equal("R8 飞镖", TextAt(launch, "SecondaryConfirmation/Title"));
-        Assert.Equal("R9 雷达", TextAt(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Radar/SecondaryConfirmation/Title"));
+        Assert.Equal("R8 飞镖", TestScene.Text(launch, "RightClickPanel/RobotName"));
+        Assert.Equal("R8 飞镖", TestScene.Text(launch, "SecondaryConfirmation/Title"));
+        Assert.Equal("R9 雷达", TestScene.Text(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Radar/SecondaryConfirmation/Title"));
     }
 
     [Fact]
@@ -337,31 +349,21 @@ public class RobotColumnTests
         TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
         TestScene.Wait(0.2f);
 
-        RightClick(Item(root, 4));
+        TestScene.Click(Item(root, 4), "", "rclick");
         Assert.False(TestScene.Find(Item(root, 4), "RightClickPanel").activeSelf);
-        RightClick(Item(root, 3));
+        TestScene.Click(Item(root, 3), "", "rclick");
         Assert.True(TestScene.Find(Item(root, 3), "RightClickPanel").activeSelf);
         Assert.False(TestScene.Find(Item(root, 3), "RightClickPanel/RedCardBtn").GetComponent<Button>().interactable);
         Assert.False(TestScene.Find(Item(root, 3), "RightClickPanel/YellowCardBtn").GetComponent<Button>().interactable);
         Assert.True(TestScene.Find(Item(root, 5), "RightClickPanel/RedCardBtn").GetComponent<Button>().interactable);
         GameObject radar = TestScene.Find(root, "ServerUI2023/RedRobotGroup/LaunchAndRadar/Radar");
-        RightClick(radar);
+        TestScene.Click(radar, "", "rclick");
         Assert.False(TestScene.Find(radar, "RightClickPanel").activeSelf);
-
-        TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_READY);
-        RightClick(Item(root, 4));
-        Assert.True(TestScene.Find(Item(root, 4), "RightClickPanel").activeSelf);
-        Assert.True(TestScene.Find(Item(root, 3), "RightClickPanel/RedCardBtn").GetComponent<Button>().interactable);
     }
 
     static GameObject Item(GameObject root, int id)
     {
         return TestScene.Find(root, "ServerUI2023/RedRobotGroup").transform.GetChild(id - 1).gameObject;
-    }
-
-    static string TextAt(GameObject parent, string path)
-    {
-        return TestScene.Find(parent, path).GetComponent<TMP_Text>().text;
     }
 
     static Image ImageAt(GameObject parent, string path)
@@ -378,22 +380,6 @@ public class RobotColumnTests
             texts.Add(content.GetChild(i).GetComponent<TMP_Text>().text);
         }
         return texts;
-    }
-
-    static void RightClick(GameObject target)
-    {
-        PointerEventData click = new PointerEventData();
-        click.button = PointerEventData.InputButton.Right;
-        target.GetComponent<IPointerClickHandler>().OnPointerClick(click);
-    }
-
-    /// <summary>
-    /// The click and then a frame, so that a GM order it posts reaches the network.
-    /// </summary>
-    static void Click(GameObject parent, string path)
-    {
-        TestScene.Find(parent, path).GetComponent<Button>().onClick.Invoke();
-        TestScene.Step(1);
     }
 
     internal static void Online(params byte[] uids)

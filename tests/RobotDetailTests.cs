@@ -35,7 +35,7 @@ public class RobotDetailTests
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientVtmSpeedSync, vtm);
         List<string> gm = TestScene.CaptureGM();
 
-        Open(3);
+        GameObject window = Open(3);
 
         Assert.Equal("R3 平衡步兵", Text("RobotName"));
         string time = DateTimeOffset.FromUnixTimeSeconds(checkIn).UtcDateTime.ToString("yyyy/MM/dd HH:mm:ss");
@@ -46,10 +46,9 @@ public class RobotDetailTests
         CheckIn(checkIn - 3 * 3600);
         Assert.Equal("未通过检录", Text("CheckInText"));
         TestScene.Run("type " + Window + "AddExperienceInput 25");
-        TestScene.Run("click " + Window + "AddExperience");
-        TestScene.Run("click " + Window + "SetBalance");
-        TestScene.Run("click " + Window + "SetNormal");
-        TestScene.Step(1);
+        TestScene.Click(window, "AddExperience");
+        TestScene.Click(window, "SetBalance");
+        TestScene.Click(window, "SetNormal");
         Assert.Equal(new[] { "-upgrade 3 25", "-setbalance 3 1", "-setbalance 3 0" }, gm);
     }
 
@@ -60,14 +59,13 @@ public class RobotDetailTests
         TestScene.LogIn();
         RobotColumnTests.Online(3);
         List<string> gm = TestScene.CaptureGM();
-        Open(3);
+        GameObject window = Open(3);
 
         foreach (string entry in new[] { "", "-5", "5a" })
         {
             TestScene.Run("type " + Window + "AddExperienceInput " + entry);
-            TestScene.Run("click " + Window + "AddExperience");
+            TestScene.Click(window, "AddExperience");
         }
-        TestScene.Step(1);
 
         Assert.Empty(gm);
     }
@@ -111,8 +109,7 @@ public class RobotDetailTests
     {
         TestScene.Start();
         TestScene.LogIn();
-        List<string> log = new List<string>();
-        Application.logMessageReceivedThreaded += (text, stack, type) => log.Add(type + ": " + text);
+        List<string> log = TestScene.CaptureLog();
         RobotColumnTests.Online(3);
         Talent(3, 0, "初始设置", "初始设置");
         S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
@@ -126,16 +123,14 @@ public class RobotDetailTests
         sync.RobotsSyncDatas[2].CurSmallHeatEnergyCoolRate1 = 20;
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientsServerSync, sync);
         List<string> gm = TestScene.CaptureGM();
-        Open(3);
-        TestScene.Step(1);
+        GameObject window = Open(3);
 
         Assert.Equal(new[] { "200", "60", "240", "20", "30" }, Texts("PerformanceSet/HPMaxNum", "PerformanceSet/ChassisPowerLimitNum", "PerformanceSet/HeatLimitNum", "PerformanceSet/CoolingNum", "PerformanceSet/SpeedLimitNum"));
         Assert.Equal("17mm 发射机构热量上限", Text("PerformanceSet/HeatLimitText"));
-        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/HPSet");
-        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ShooterTypeSelect/OutBreakSet");
+        TestScene.Click(window, "PerformanceSet/PerformanceOperation/ChassisTypeSelect/HPSet");
+        TestScene.Click(window, "PerformanceSet/PerformanceOperation/ShooterTypeSelect/OutBreakSet");
         TestScene.Progress(GAME_PROGRESS.GAME_PROGRESS_INGAME);
-        TestScene.Run("click " + Window + "PerformanceSet/PerformanceOperation/ChassisTypeSelect/PowerSet");
-        TestScene.Step(1);
+        TestScene.Click(window, "PerformanceSet/PerformanceOperation/ChassisTypeSelect/PowerSet");
         Assert.Equal(new[] { "-talent_change 3 10010 2", "-weapon_talent_change 3 10005 2 1" }, gm);
 
         TalentAck(1);
@@ -161,7 +156,6 @@ public class RobotDetailTests
         Power(55);
         TestScene.Wait(1);
 
-        Assert.Equal("60", Text("ChassisPowerCurve/PowerMaxNum"));
         // Two points: one segment between them and a square on each.
         Assert.Equal(3 * 4, PlayerLoop.MeshOf(chart).currentVertCount);
         GameObject numText = Find("ChassisPowerCurve/LineChart/NumText");
@@ -191,9 +185,8 @@ public class RobotDetailTests
         foreach (string button in new[] { "Close", "Mask" })
         {
             GameObject window = Open(3);
-            TestScene.Run("click " + Window + button);
+            TestScene.Click(window, button);
             Assert.False(pops.IsVisible(PopID.ServerUIRobotPanel));
-            TestScene.Step(1);
             Assert.True(window == null);
         }
 
@@ -211,7 +204,7 @@ public class RobotDetailTests
     /// </summary>
     static GameObject Open(int robotid)
     {
-        Assert.Equal("", TestScene.Run("click Canvas/ServerUI2023/RedRobotGroup/RobotItem[" + robotid + "]"));
+        TestScene.Click(ServerUI2023.Instance.gameObject, "RedRobotGroup/RobotItem[" + robotid + "]");
         return ServerUI2023.Instance.popManager.Popup[PopID.ServerUIRobotPanel];
     }
 

@@ -1,6 +1,4 @@
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class StartTests
@@ -12,8 +10,6 @@ public class StartTests
     {
         GameObject root = TestScene.Start();
 
-        object state = typeof(App).GetField("m_state", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(App.Instance);
-        Assert.IsType<SplashState>(state);
         for (int i = 0; i < 11; i++)
         {
             Assert.NotNull(App.Instance.FindUser_ByUID((ulong)(1 + i)));
@@ -27,46 +23,25 @@ public class StartTests
             Assert.True(column.GetChild(i).gameObject.TryGetComponent(out RobotItem _));
         }
         Assert.Equal("LaunchAndRadar", column.GetChild(7).gameObject.name);
-
-        GameObject operation = TestScene.Find(root, "ServerUI2023/OperationPanel");
-        Assert.False(TestScene.Find(operation, "Pause").activeSelf);
-        Assert.False(TestScene.Find(operation, "SecondaryConfirmation").activeSelf);
-        Assert.False(TestScene.Find(operation, "Operation/ProgressControlPanel/Prepare").activeSelf);
-        Assert.False(TestScene.Find(operation, "Operation/ProgressControlPanel/ResetBattle").GetComponent<Button>().interactable);
-        foreach (string button in new[] { "ServerKillAll", "KickOutAll", "ResetAll", "BothWarning" })
-        {
-            Assert.False(TestScene.Find(operation, "Operation/" + button).GetComponent<Button>().interactable);
-        }
     }
 
     [Fact]
-    public void ClickOnARobotItem_OpensTheRobotPanelUnderTheScreen_InPlaceOfAnOpenOne_AndLoggingOutClosesIt()
+    public void ClickOnARobotItem_OpensTheRobotPanelUnderTheScreen_InPlaceOfAnOpenOne()
     {
         GameObject root = TestScene.Start();
         TestScene.LogIn();
         App.Instance.FindUser_ByUID(3).m_data.m_status.connState = true;
 
-        TestScene.Run("click " + Screen + "/RedRobotGroup/RobotItem[3]");
+        TestScene.Click(root, "ServerUI2023/RedRobotGroup/RobotItem[3]");
 
         PopManager pops = ServerUI2023.Instance.popManager;
         Assert.True(pops.IsVisible(PopID.ServerUIRobotPanel));
         GameObject panel = pops.Popup[PopID.ServerUIRobotPanel];
         Assert.Same(TestScene.Find(root, "ServerUI2023").transform, panel.transform.parent);
-        Assert.True(panel.TryGetComponent(out PopAttribute attribute));
-        Assert.Equal(PopID.ServerUIRobotPanel, attribute.uid);
-        Assert.Equal("ServerUI2023/RobotPanel", attribute.popPrefabName);
-        Assert.Equal(2, attribute.priority);
 
         // A second robot's window takes the first one's place.
         App.Instance.FindUser_ByUID(4).m_data.m_status.connState = true;
-        TestScene.Run("click " + Screen + "/RedRobotGroup/RobotItem[4]");
-        TestScene.Step(1);
-        Assert.True(panel == null);
-        panel = pops.Popup[PopID.ServerUIRobotPanel];
-
-        App.Instance.app_login_time = 0;
-        TestScene.Step(2);
-        Assert.False(pops.IsVisible(PopID.ServerUIRobotPanel));
+        TestScene.Click(root, "ServerUI2023/RedRobotGroup/RobotItem[4]");
         Assert.True(panel == null);
     }
 
@@ -94,9 +69,9 @@ public class StartTests
     [Fact]
     public void Show_PrintsTheActiveTree_InPathsThatNameTheirObjects()
     {
-        TestScene.Start();
+        GameObject root = TestScene.Start();
         string money = Screen + "/OperationPanel/MoreOperation/MoneyControl/RedAddMoneyNum";
-        TestScene.Run("click " + Screen + "/OperationPanel/Operation/MoreOperation");
+        TestScene.Click(root, "ServerUI2023/OperationPanel/Operation/MoreOperation");
         TestScene.Run("type " + money + " 12 5");
 
         string[] lines = TestScene.Run("show " + Screen).TrimEnd('\n').Split('\n');

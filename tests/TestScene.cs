@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -53,6 +54,22 @@ public static class TestScene
     }
 
     /// <summary>
+    /// Every line the engine logs from now on, as "Type: text".
+    /// </summary>
+    public static List<string> CaptureLog()
+    {
+        List<string> log = new List<string>();
+        Application.logMessageReceivedThreaded += (text, stack, type) =>
+        {
+            lock (log)
+            {
+                log.Add(type + ": " + text);
+            }
+        };
+        return log;
+    }
+
+    /// <summary>
     /// Posts a message as Network does when it arrives, packed on the wire, and runs a frame.
     /// </summary>
     public static void Receive(int protoID, S1ProtoBase msg)
@@ -91,20 +108,24 @@ public static class TestScene
     /// </summary>
     public static GameObject Find(GameObject root, string path)
     {
-        Transform node = root.transform;
-        foreach (string name in path.Split('/'))
-        {
-            Transform next = null;
-            for (int i = 0; i < node.childCount && next == null; i++)
-            {
-                if (node.GetChild(i).gameObject.name == name)
-                {
-                    next = node.GetChild(i);
-                }
-            }
-            Assert.NotNull(next);
-            node = next;
-        }
-        return node.gameObject;
+        GameObject found = HostCommands.Resolve(HostCommands.PathOf(root) + "/" + path);
+        Assert.NotNull(found);
+        return found;
+    }
+
+    public static string Text(GameObject root, string path)
+    {
+        return Find(root, path).GetComponent<TMP_Text>().text;
+    }
+
+    /// <summary>
+    /// A host command (click, rclick or hover) on the object at path below parent, or on parent
+    /// itself, as a person gives it: the object must be shown and a control interactable. A frame
+    /// follows.
+    /// </summary>
+    public static void Click(GameObject parent, string path = "", string command = "click")
+    {
+        Assert.Equal("", Run(command + " " + HostCommands.PathOf(path == "" ? parent : Find(parent, path))));
+        Step(1);
     }
 }

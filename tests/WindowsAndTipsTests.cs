@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -32,25 +31,24 @@ public class WindowsAndTipsTests
         PopManager pops = ServerUI2023.Instance.popManager;
         pops.CreatePopSync("ServerUI2023/ValidateItem", PopID.ServerUIValidate);
         GameObject window = pops.Popup[PopID.ServerUIValidate];
-        Assert.True(window.TryGetComponent(out ValidateItemUC uc));
-        Assert.IsType<ValidateItemUC>(uc);
+        Assert.True(window.TryGetComponent(out ValidateItemUC _));
 
         GameObject hero = TestScene.Find(window, "Red/Robot1");
-        Assert.Equal("R1 英雄", Text(hero, "Name"));
-        Assert.Equal("150/200", Text(hero, "BloodNum"));
+        Assert.Equal("R1 英雄", TestScene.Text(hero, "Name"));
+        Assert.Equal("150/200", TestScene.Text(hero, "BloodNum"));
         Assert.Equal(0.75f, TestScene.Find(hero, "Blood").GetComponent<Image>().fillAmount);
         Assert.Equal(0.7f, TestScene.Find(hero, "Name").GetComponent<TMP_Text>().color.a);
 
         GameObject absent = TestScene.Find(window, "Red/Robot2");
-        Assert.Equal("R2 工程", Text(absent, "Name"));
-        Assert.Equal("0/0", Text(absent, "BloodNum"));
+        Assert.Equal("R2 工程", TestScene.Text(absent, "Name"));
+        Assert.Equal("0/0", TestScene.Text(absent, "BloodNum"));
         Assert.Equal(0f, TestScene.Find(absent, "Blood").GetComponent<Image>().fillAmount);
         Assert.Equal(0.3f, TestScene.Find(absent, "Name").GetComponent<TMP_Text>().color.a);
 
         // Joined without a maximum yet: the bar stays empty instead of dividing by zero.
         GameObject blue = TestScene.Find(window, "Blue/Robot3");
-        Assert.Equal("B3 步兵", Text(blue, "Name"));
-        Assert.Equal("80/0", Text(blue, "BloodNum"));
+        Assert.Equal("B3 步兵", TestScene.Text(blue, "Name"));
+        Assert.Equal("80/0", TestScene.Text(blue, "BloodNum"));
         Assert.Equal(0f, TestScene.Find(blue, "Blood").GetComponent<Image>().fillAmount);
 
         App.Instance.GameType = GameType.武汉;
@@ -67,7 +65,7 @@ public class WindowsAndTipsTests
         tip.SetMessage(RobotTitle, "R3 模块离线", 3);
         Assert.True(tip.AddMessage(RobotTitle, "R1 电量低", 1));
         Assert.True(tip.AddMessage(RobotTitle, "R2 WIFI信号弱", 2));
-        Assert.Equal("机器人异常(3)", Text(tip.gameObject, "Title/TitleText"));
+        Assert.Equal("机器人异常(3)", TestScene.Text(tip.gameObject, "Title/TitleText"));
         Assert.Equal(new[] { "R1 电量低", "R2 WIFI信号弱", "R3 模块离线" }, Lines(tip));
 
         Assert.False(tip.AddMessage(RobotTitle, "R2 WIFI信号弱", 2));
@@ -77,12 +75,12 @@ public class WindowsAndTipsTests
         tip.DeleteMessage(2);
         TestScene.Step(1);
         Assert.Equal(new[] { "R1 电量低", "R3 模块离线" }, Lines(tip));
-        Assert.Equal("机器人异常(2)", Text(tip.gameObject, "Title/TitleText"));
+        Assert.Equal("机器人异常(2)", TestScene.Text(tip.gameObject, "Title/TitleText"));
 
-        MatchControlTests.Click(tip.gameObject, "Title/Expand");
+        TestScene.Click(tip.gameObject, "Title/Expand");
         Assert.All(Items(tip), item => Assert.False(item.gameObject.activeSelf));
         Assert.False(tip.GetComponent<ExceptionAttribute>().isExpand);
-        MatchControlTests.Click(tip.gameObject, "Title/Expand");
+        TestScene.Click(tip.gameObject, "Title/Expand");
         Assert.All(Items(tip), item => Assert.True(item.gameObject.activeSelf));
         Assert.True(tip.GetComponent<ExceptionAttribute>().isExpand);
 
@@ -106,13 +104,13 @@ public class WindowsAndTipsTests
         robot.GetComponent<ExceptionAttribute>().time = 2000;
         mechanism.GetComponent<ExceptionAttribute>().time = 1000;
 
-        MatchControlTests.Click(robot.gameObject, "Title/Ignore");
+        TestScene.Click(robot.gameObject, "Title/Ignore");
         Assert.Equal(new[] { "MechanismException", "RobotException" }, Names(content));
         Assert.All(Items(robot), item => Assert.True(item.isIgnore && !item.gameObject.activeSelf));
-        Assert.Equal(0.3f, robot.transform.Find("Title").GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(0.3f, TestScene.Find(robot.gameObject, "Title").GetComponent<CanvasGroup>().alpha);
         Assert.True(robot.GetComponent<ExceptionAttribute>().isIgnore);
 
-        MatchControlTests.Click(robot.gameObject, "Title/Ignore");
+        TestScene.Click(robot.gameObject, "Title/Ignore");
         Assert.Equal(new[] { "RobotException", "MechanismException" }, Names(content));
         Assert.All(Items(robot), item => Assert.True(!item.isIgnore && item.gameObject.activeSelf));
         Assert.False(robot.GetComponent<ExceptionAttribute>().isIgnore);
@@ -157,9 +155,7 @@ public class WindowsAndTipsTests
         tip.transform.SetAsFirstSibling();
         tip.AddComponent<DiskTipMove>();
 
-        StringWriter output = new StringWriter();
-        HostCommands.Run("click Canvas/ServerUI2023/DiskTip", output);
-        Assert.Equal("", output.ToString());
+        TestScene.Click(tip);
         Assert.Same(tip.transform, screen.GetChild(screen.childCount - 1));
     }
 
@@ -223,16 +219,11 @@ public class WindowsAndTipsTests
 
     static List<string> Lines(ExceptionTip tip)
     {
-        return Items(tip).Select(item => Text(item.gameObject, "Content")).ToList();
+        return Items(tip).Select(item => TestScene.Text(item.gameObject, "Content")).ToList();
     }
 
     static List<string> Names(Transform content)
     {
         return Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).gameObject.name).ToList();
-    }
-
-    static string Text(GameObject parent, string path)
-    {
-        return TestScene.Find(parent, path).GetComponent<TMP_Text>().text;
     }
 }

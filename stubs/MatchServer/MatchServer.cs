@@ -6,7 +6,7 @@ using System.Threading;
 
 /// <summary>
 /// Listens where PanelBase connects and serves each console that connects on its own thread.
-/// Usage: MatchServer [scenario.json] [--login e_LoginAck_ResultType-name]
+/// Usage: MatchServer [scenario.json]
 /// </summary>
 public static class MatchServer
 {
@@ -14,25 +14,7 @@ public static class MatchServer
 
     public static void Main(string[] args)
     {
-        string scenarioPath = null;
-        string login = null;
-        for (int i = 0; i < args.Length; i++)
-        {
-            if (args[i] == "--login" && i + 1 < args.Length)
-            {
-                login = args[++i];
-            }
-            else
-            {
-                scenarioPath = args[i];
-            }
-        }
-
-        Scenario scenario = scenarioPath == null ? new Scenario() : Scenario.Load(scenarioPath);
-        if (login != null)
-        {
-            scenario.Login = Enum.Parse<e_LoginAck_ResultType>(login);
-        }
+        Scenario scenario = args.Length == 0 ? new Scenario() : Scenario.Load(args[0]);
 
         TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
         listener.Start();

@@ -6,16 +6,11 @@ namespace Unity.VisualScripting
     public static class ComponentHolderProtocol
     {
         /// <summary>
-        /// Adds T to the GameObject itself or to the component's GameObject.
+        /// Adds T to the component's GameObject.
         /// </summary>
-        public static T AddComponent<T>(this UnityEngine.Object uo) where T : Component
+        public static T AddComponent<T>(this Component component) where T : Component
         {
-            GameObject gameObject = uo as GameObject;
-            if (gameObject is null)
-            {
-                gameObject = ((Component)uo).gameObject;
-            }
-            return gameObject.AddComponent<T>();
+            return component.gameObject.AddComponent<T>();
         }
     }
 }

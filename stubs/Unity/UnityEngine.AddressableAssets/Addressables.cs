@@ -33,14 +33,9 @@ namespace UnityEngine.AddressableAssets
 
         internal static void Clear()
         {
-            List<GameObject> tree = new List<GameObject>();
             foreach (GameObject template in s_Templates.Values)
             {
-                PlayerLoop.Collect(template, tree);
-            }
-            foreach (GameObject node in tree)
-            {
-                PlayerLoop.MarkDestroyed(node);
+                PlayerLoop.MarkDestroyed(template);
             }
             s_Templates.Clear();
         }

@@ -3,10 +3,12 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
+        /// <summary>
+        /// Numbered as in Unity, so a new event's button (0, left there) is not Right.
+        /// </summary>
         public enum InputButton
         {
-            Left,
-            Right
+            Right = 1
         }
 
         public InputButton button { get; set; }

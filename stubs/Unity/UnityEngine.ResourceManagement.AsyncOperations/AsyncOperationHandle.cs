@@ -4,8 +4,7 @@ using System;
 namespace UnityEngine.ResourceManagement.AsyncOperations
 {
     /// <summary>
-    /// Completes on the next frame step, or at once through WaitForCompletion; a Completed
-    /// handler added after completion runs at once.
+    /// Completes on the next frame step, or at once through WaitForCompletion.
     /// </summary>
     public struct AsyncOperationHandle<TObject>
     {
@@ -25,26 +24,12 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 
         public event Action<AsyncOperationHandle<TObject>> Completed
         {
-            add
-            {
-                if (m_Operation.done)
-                {
-                    Operation.Call(value, this);
-                }
-                else
-                {
-                    m_Operation.completed += value;
-                }
-            }
-            remove
-            {
-                m_Operation.completed -= value;
-            }
+            add { m_Operation.completed += value; }
+            remove { m_Operation.completed -= value; }
         }
 
         public TObject WaitForCompletion()
         {
-            PlayerLoop.s_PendingCompletions.Remove(m_Operation.Complete);
             m_Operation.Complete();
             return Result;
         }
@@ -61,6 +46,9 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
                 this.result = result;
             }
 
+            /// <summary>
+            /// Runs the Completed handlers once; an exception in them is logged.
+            /// </summary>
             public void Complete()
             {
                 if (done)
@@ -68,24 +56,9 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
                     return;
                 }
                 done = true;
-                if (completed != null)
-                {
-                    foreach (Action<AsyncOperationHandle<TObject>> handler in completed.GetInvocationList())
-                    {
-                        Call(handler, handle);
-                    }
-                }
-                completed = null;
-            }
-
-            /// <summary>
-            /// An exception in a handler is logged and the others still run.
-            /// </summary>
-            public static void Call(Action<AsyncOperationHandle<TObject>> handler, AsyncOperationHandle<TObject> handle)
-            {
                 try
                 {
-                    handler(handle);
+                    completed?.Invoke(handle);
                 }
                 catch (Exception e)
                 {

@@ -5,10 +5,6 @@ namespace UnityEngine.UI
 {
     public class Button : Selectable
     {
-        public class ButtonClickedEvent : UnityEvent
-        {
-        }
-
-        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
+        public UnityEvent onClick { get; } = new UnityEvent();
     }
 }

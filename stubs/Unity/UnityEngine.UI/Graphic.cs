@@ -1,10 +1,12 @@
 // Stand-in for the Unity engine: the base of drawn UI elements.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public abstract class Graphic : UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
+        protected virtual void Start()
+        {
+        }
+
         public Color color { get; set; } = Color.white;
 
         public RectTransform rectTransform
@@ -27,7 +29,6 @@ namespace UnityEngine.UI
 
         protected virtual void OnPopulateMesh(VertexHelper vh)
         {
-            vh.Clear();
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine: the base of UI controls.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public class Selectable : UIBehaviour
+    public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
     }

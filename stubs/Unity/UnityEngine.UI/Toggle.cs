@@ -5,13 +5,9 @@ namespace UnityEngine.UI
 {
     public class Toggle : Selectable
     {
-        public class ToggleEvent : UnityEvent<bool>
-        {
-        }
-
         private bool m_IsOn;
 
-        public ToggleEvent onValueChanged { get; } = new ToggleEvent();
+        public UnityEvent<bool> onValueChanged { get; } = new UnityEvent<bool>();
 
         /// <summary>
         /// Setting a different value fires onValueChanged; the same value does nothing.

@@ -43,8 +43,6 @@ namespace UnityEngine
         internal static void Clear()
         {
             logMessageReceivedThreaded = null;
-            runInBackground = false;
-            targetFrameRate = -1;
         }
     }
 }

@@ -131,25 +131,11 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (GameObject node in scene)
-            {
-                foreach (Component component in node.m_Components.ToArray())
-                {
-                    if (component is MonoBehaviour behaviour && behaviour.m_Awoken && !behaviour.m_Destroyed)
-                    {
-                        Send(behaviour, "OnDestroy");
-                    }
-                }
-            }
+            SendOnDestroy(scene);
 
-            scene.Clear();
-            foreach (GameObject root in s_Roots.ToArray())
+            foreach (GameObject root in s_Roots)
             {
-                Collect(root, scene);
-            }
-            foreach (GameObject node in scene)
-            {
-                MarkDestroyed(node);
+                MarkDestroyed(root);
             }
             s_Roots.Clear();
             s_Behaviours.Clear();
@@ -158,13 +144,10 @@ namespace UnityEngine
             s_PendingCompletions.Clear();
             Addressables.Clear();
 
-            Time.deltaTime = 0;
             Input.mousePosition = new Vector3();
             Application.Clear();
-            Screen.sleepTimeout = -2;
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
-            Debug.developerConsoleEnabled = false;
         }
 
         internal static void QueueDestroy(Object obj)
@@ -344,16 +327,7 @@ namespace UnityEngine
             {
                 List<GameObject> tree = new List<GameObject>();
                 Collect(gameObject, tree);
-                foreach (GameObject node in tree)
-                {
-                    foreach (Component component in node.m_Components.ToArray())
-                    {
-                        if (component is MonoBehaviour behaviour && behaviour.m_Awoken && !behaviour.m_Destroyed)
-                        {
-                            Send(behaviour, "OnDestroy");
-                        }
-                    }
-                }
+                SendOnDestroy(tree);
                 Transform parent = gameObject.transform.m_Parent;
                 if (parent is not null)
                 {
@@ -364,10 +338,7 @@ namespace UnityEngine
                 {
                     s_Roots.Remove(gameObject);
                 }
-                foreach (GameObject node in tree)
-                {
-                    MarkDestroyed(node);
-                }
+                MarkDestroyed(gameObject);
             }
             else if (obj is Component component)
             {
@@ -384,12 +355,33 @@ namespace UnityEngine
             }
         }
 
+        private static void SendOnDestroy(List<GameObject> tree)
+        {
+            foreach (GameObject node in tree)
+            {
+                foreach (Component component in node.m_Components.ToArray())
+                {
+                    if (component is MonoBehaviour behaviour && behaviour.m_Awoken && !behaviour.m_Destroyed)
+                    {
+                        Send(behaviour, "OnDestroy");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The object and its descendants compare equal to null and leave the frame step.
+        /// </summary>
         internal static void MarkDestroyed(GameObject gameObject)
         {
             gameObject.m_Destroyed = true;
             foreach (Component component in gameObject.m_Components)
             {
                 Forget(component);
+            }
+            foreach (Transform child in gameObject.transform.m_Children)
+            {
+                MarkDestroyed(child.gameObject);
             }
         }
 

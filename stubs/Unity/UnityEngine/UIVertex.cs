@@ -5,6 +5,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Color32 color;
-        public Vector4 uv0;
+        public Vector2 uv0;
     }
 }
