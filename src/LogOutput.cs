@@ -123,6 +123,8 @@ public class LogOutput : MonoSingleton<LogOutput>
     private void OnApplicationQuit()
     {
         threadFlag = false;
+        // Waits until the writer thread has written what is left and closed the file.
+        thread.Join();
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -127,17 +126,9 @@ public class CoreRuntimeTests
         string path = LogOutput.GetOutPath();
         Debuger.Log(DebugLogEnum.COMMON, "core runtime check {0}", 3);
 
-        // Quitting stops the writer thread, which then writes what is left and closes the file.
+        // Quitting waits for the writer thread to write what is left and close the file.
         PlayerLoop.Reset();
-        string text = "";
-        for (int i = 0; i < 50 && !text.Contains("[Common] core runtime check 3"); i++)
-        {
-            Thread.Sleep(100);
-            using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                text = reader.ReadToEnd();
-            }
-        }
+        string text = File.ReadAllText(path);
 
         Assert.StartsWith(Application.persistentDataPath + "/Logs/[", path);
         Assert.EndsWith("] RMAutoOutLog.txt", path);
