@@ -75,9 +75,7 @@ public class ByteBuffer
     /// </summary>
     public string ReadString(int len)
     {
-        byte[] bytes = m_reader.ReadBytes(len);
-        int end = Array.IndexOf(bytes, (byte)0);
-        return Encoding.UTF8.GetString(bytes, 0, end < 0 ? bytes.Length : end);
+        return Utility.TrimString(Encoding.UTF8.GetString(m_reader.ReadBytes(len)));
     }
 
     public void WriteByte(byte v)

@@ -1,28 +1,6 @@
 ///
 /// 结算信息
 /// 
-public class S1BattleProto2022ClientResultDataInfo : S1ProtoBase
+public class S1BattleProto2022ClientResultDataInfo
 {
-	///
-	/// 序列化到缓冲区
-	/// 
-	public override void Pack(ByteBuffer buffer)
-	{
-	}
-	
-	///
-	/// 从缓冲区反序列化
-	/// 
-	public override S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
-	{
-		return this;
-	}
-
-	///
-	/// 大小
-	/// 
-	public override int GetSize()
-	{
-		return 0;
-	}
 }

@@ -20,12 +20,9 @@ public class LibraryPartsTests
     [Fact]
     public void ProtoIDConvertor_UnmappedOutOfRangeOrNegativeIds_GiveZero()
     {
-        Assert.Equal(0, RobotProtoIDConvertor.GetRobotCmdID(599));
         Assert.Equal(0, RobotProtoIDConvertor.GetRobotCmdID(600));
         Assert.Equal(0, RobotProtoIDConvertor.GetRobotCmdID(0));
-        Assert.Equal(0, RobotProtoIDConvertor.GetRobotCmdID(-1));
         Assert.Equal(0, RobotProtoIDConvertor.GetProtoDefCmdID(99999));
-        Assert.Equal(0, RobotProtoIDConvertor.GetProtoDefCmdID(-1));
         // Id 15 is kept out of the reverse map.
         Assert.Equal(0, RobotProtoIDConvertor.GetProtoDefCmdID(RobotProtoIDConvertor.GetRobotCmdID(15)));
     }

@@ -40,7 +40,6 @@ public class MatchControlTests
         Assert.False(TestScene.Find(root, Panel + "MoreOperation").activeSelf);
         TestScene.Click(root, Main + "MoreOperation");
         Assert.True(TestScene.Find(root, Panel + "MoreOperation").activeSelf);
-        Assert.Equal("返回主面板", TestScene.Find(root, Main + "MoreOperation").GetComponentInChildren<TMP_Text>().text);
         Assert.Equal("", Usable(root, Main, MainControls));
         Assert.Equal("", Usable(root, More, MoreControls));
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,12 +20,7 @@ public class RobotColumnTests
         GameObject root = TestScene.Start();
         TestScene.LogIn();
         Online(1, 2, 3);
-        S1BattleProto2022ClientTalentDataNotify talent = new S1BattleProto2022ClientTalentDataNotify();
-        talent.robotid = 3;
-        talent.isBalance = 1;
-        talent.data.Add(new S1BattleProto2022ClientTalentItem());
-        talent.data.Add(new S1BattleProto2022ClientTalentItem());
-        TestScene.Receive(S1BattleProto2022_ClientDefine.S1BattleProto2022_ClientTalentDataNotify, talent);
+        Talent(3, 1);
         S1BattleProto2022ClientsServerBaseSync baseSync = BaseSync();
         baseSync.RobotsBaseSyncData[0].FixHp = 200;
         baseSync.RobotsBaseSyncData[2].FixHp = 100;
@@ -104,7 +101,7 @@ public class RobotColumnTests
         Assert.Equal("撞击战亡", TestScene.Text(item, Info + "DeathReason"));
         Assert.Equal("-/-", TestScene.Text(item, Info + "RobotBloodBG/BloodNumber"));
 
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(3, 7, 10006, 1, 30, 12));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(3, 7, 10006, 30, 12));
         Assert.Equal("18/30", TestScene.Text(item, Info + "RobotBloodBG/BloodNumber"));
         Assert.Equal(0.6f, ImageAt(item, Info + "RobotBloodBG/Blood").rectTransform.localScale.x, 3);
         Assert.Equal("ServerUI_Revive", ImageAt(item, Info + "RobotBloodBG/Blood").sprite.name);
@@ -214,7 +211,7 @@ public class RobotColumnTests
         TestScene.LogIn();
         Online(1);
         GameObject grid = TestScene.Find(Item(root, 1), Info + "BuffScrollView/Viewport/BuffGrid");
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 1, 20, 5));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 20, 5));
         Assert.Equal(1, grid.transform.childCount);
         GameObject buff = grid.transform.GetChild(0).gameObject;
         Assert.Equal("buff_2020_invincible", ImageAt(buff, "Image").sprite.name);
@@ -235,7 +232,7 @@ public class RobotColumnTests
         Assert.False(buff.activeSelf);
 
         // An add for a buff already held is op Add: the same icon is updated, none is added.
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 1, 20, 4));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 20, 4));
         Assert.Equal(1, grid.transform.childCount);
         Assert.True(buff.activeSelf);
         Assert.Equal("4s", TestScene.Text(buff, "cooldown"));
@@ -252,7 +249,7 @@ public class RobotColumnTests
         TestScene.LogIn();
         Online(1);
         GameObject grid = TestScene.Find(Item(root, 1), Info + "BuffScrollView/Viewport/BuffGrid");
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 1, 20, 5));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 10009, 20, 5));
         S1BattleProto2022ReLoginDataSync relogin = new S1BattleProto2022ReLoginDataSync();
         relogin.role_s0id = 1;
         relogin.buff_count = 1;
@@ -269,12 +266,12 @@ public class RobotColumnTests
         Delete(1, 21);
         Assert.Equal(0, grid.transform.childCount);
 
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 12, 10009, 1, 20, 5));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 12, 10009, 20, 5));
         TestScene.Progress((int)GameProgressDefine.Progress_对抗赛开始等待);
         Assert.Equal(0, grid.transform.childCount);
         Assert.Empty(App.Instance.FindUser_ByUID(1).m_buffs);
 
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 13, 10009, 1, 20, 5));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 13, 10009, 20, 5));
         App.Instance.PostEvent(new DisConnectSuccessEvent());
         TestScene.Step(1);
         Assert.Equal(0, grid.transform.childCount);
@@ -288,7 +285,7 @@ public class RobotColumnTests
         TestScene.LogIn();
         Online(1);
         // 4242 has neither a rule in RobotBuffGrid nor a row in BuffConfig.txt: icon name "".
-        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 4242, 1, 20, 5));
+        TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, BuffAdd(1, 11, 4242, 20, 5));
         GameObject grid = TestScene.Find(Item(root, 1), Info + "BuffScrollView/Viewport/BuffGrid");
         Assert.False(TestScene.Find(grid.transform.GetChild(0).gameObject, "Image").activeSelf);
     }
@@ -429,14 +426,31 @@ public class RobotColumnTests
         return msg;
     }
 
-    static S1BattleProtoBuffAddNotify BuffAdd(ulong robot, ulong uid, uint tid, byte visible, float max, float left)
+    /// <summary>
+    /// The robot's talent notify, both its types at the preset 初始设置.
+    /// </summary>
+    internal static void Talent(byte robotid, byte isBalance)
+    {
+        S1BattleProto2022ClientTalentDataNotify msg = new S1BattleProto2022ClientTalentDataNotify();
+        msg.robotid = robotid;
+        msg.isBalance = isBalance;
+        for (int i = 0; i < 2; i++)
+        {
+            S1BattleProto2022ClientTalentItem item = new S1BattleProto2022ClientTalentItem();
+            item.性能类型 = Convert.ToBase64String(Encoding.GetEncoding("gb2312").GetBytes("初始设置"));
+            msg.data.Add(item);
+        }
+        TestScene.Receive(S1BattleProto2022_ClientDefine.S1BattleProto2022_ClientTalentDataNotify, msg);
+    }
+
+    static S1BattleProtoBuffAddNotify BuffAdd(ulong robot, ulong uid, uint tid, float max, float left)
     {
         S1BattleProtoBuffAddNotify msg = new S1BattleProtoBuffAddNotify();
         msg.player_uid = robot;
         msg.buff_uid = uid;
         msg.buff_tid = tid;
         msg.buff_level = 1;
-        msg.buff_visible = visible;
+        msg.buff_visible = 1;
         msg.buff_max_time = max;
         msg.buff_left_time = left;
         return msg;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -19,7 +18,7 @@ public class RobotDetailTests
         TestScene.Start();
         TestScene.LogIn();
         RobotColumnTests.Online(3);
-        Talent(3, 1, "初始设置", "初始设置");
+        RobotColumnTests.Talent(3, 1);
         S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[2].Level = 2;
         baseSync.RobotsBaseSyncData[2].FixExpUpgradeNeed = 100;
@@ -111,7 +110,7 @@ public class RobotDetailTests
         TestScene.LogIn();
         List<string> log = TestScene.CaptureLog();
         RobotColumnTests.Online(3);
-        Talent(3, 0, "初始设置", "初始设置");
+        RobotColumnTests.Talent(3, 0);
         S1BattleProto2022ClientsServerBaseSync baseSync = RobotColumnTests.BaseSync();
         baseSync.RobotsBaseSyncData[2].Level = 2;
         baseSync.RobotsBaseSyncData[2].FixHp = 200;
@@ -210,31 +209,17 @@ public class RobotDetailTests
 
     static GameObject Find(string path)
     {
-        return HostCommands.Resolve(Window + path);
+        return TestScene.Find(ServerUI2023.Instance.gameObject, "RobotPanel/" + path);
     }
 
     static string Text(string path)
     {
-        return Find(path).GetComponent<TMP_Text>().text;
+        return TestScene.Text(ServerUI2023.Instance.gameObject, "RobotPanel/" + path);
     }
 
     static string[] Texts(params string[] paths)
     {
         return Array.ConvertAll(paths, Text);
-    }
-
-    static void Talent(byte robotid, byte isBalance, string chassis, string shooter)
-    {
-        S1BattleProto2022ClientTalentDataNotify msg = new S1BattleProto2022ClientTalentDataNotify();
-        msg.robotid = robotid;
-        msg.isBalance = isBalance;
-        foreach (string type in new[] { chassis, shooter })
-        {
-            S1BattleProto2022ClientTalentItem item = new S1BattleProto2022ClientTalentItem();
-            item.性能类型 = Convert.ToBase64String(Encoding.GetEncoding("gb2312").GetBytes(type));
-            msg.data.Add(item);
-        }
-        TestScene.Receive(S1BattleProto2022_ClientDefine.S1BattleProto2022_ClientTalentDataNotify, msg);
     }
 
     /// <summary>

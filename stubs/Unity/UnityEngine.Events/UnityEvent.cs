@@ -3,11 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-    public abstract class UnityEventBase
-    {
-    }
-
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         private readonly List<UnityAction> m_Calls = new List<UnityAction>();
 
@@ -25,7 +21,7 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0> : UnityEventBase
+    public class UnityEvent<T0>
     {
         private readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: input state, set by the host.
+// Stand-in for the Unity engine: input state; the pointer position is set by tests.
 namespace UnityEngine
 {
     public static class Input

@@ -112,7 +112,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Ends the scene at once as quitting does (OnApplicationQuit, then OnDestroy) and clears
-        /// every piece of stand-in state, so a test starts clean.
+        /// the scene, the pending work and the input, cursor and log state, so a test starts clean.
         /// </summary>
         public static void Reset()
         {
@@ -207,9 +207,9 @@ namespace UnityEngine
                     continue;
                 }
                 Type type = field.FieldType;
-                if (typeof(UnityEventBase).IsAssignableFrom(type))
+                if (type == typeof(UnityEvent))
                 {
-                    field.SetValue(component, Activator.CreateInstance(type));
+                    field.SetValue(component, new UnityEvent());
                 }
                 else
                 {
@@ -259,12 +259,9 @@ namespace UnityEngine
                 foreach (FieldInfo field in t.GetFields(DeclaredInstance))
                 {
                     Type fieldType = field.FieldType;
-                    if (typeof(UnityEventBase).IsAssignableFrom(fieldType))
+                    if (fieldType == typeof(UnityEvent))
                     {
-                        if (!fieldType.IsAbstract)
-                        {
-                            found.Add(field);
-                        }
+                        found.Add(field);
                     }
                     else if ((field.IsPublic || field.IsDefined(typeof(SerializeField), false))
                         && !field.IsDefined(typeof(HideInInspector), false)
@@ -339,15 +336,6 @@ namespace UnityEngine
                     s_Roots.Remove(gameObject);
                 }
                 MarkDestroyed(gameObject);
-            }
-            else if (obj is Component component)
-            {
-                if (component is MonoBehaviour behaviour && behaviour.m_Awoken)
-                {
-                    Send(behaviour, "OnDestroy");
-                }
-                component.gameObject.m_Components.Remove(component);
-                Forget(component);
             }
             else
             {
