@@ -111,7 +111,7 @@ public class CheckList : MonoBehaviour
         catch (Exception ex)
         {
             Debuger.Warning(DebugLogEnum.JUDGE, "CheckList读取异常");
-            Debuger.Warning(DebugLogEnum.JUDGE, ex.ToString());
+            Debuger.Warning(DebugLogEnum.JUDGE, "{0}", ex.ToString());
         }
     }
     /// <summary>

@@ -209,13 +209,8 @@ public class LineChart : Image
     public bool IsMouseOnPoint(Vector2 sp)
     {
         Vector2 localPos;
+        // The local position is pivot-relative, the same origin the mesh vertices use.
         RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, sp,cam, out localPos);
-
-        var rect = GetPixelAdjustedRect();
-        // Moves the local position from pivot-relative to bottom-left-relative, the same origin
-        // the mesh vertices use.
-        localPos.x += rectTransform.pivot.x *rect.width;
-        localPos.y += rectTransform.pivot.y * rect.height;
 
         for (int j = 0; j < lineCount; j++)
         {

@@ -148,6 +148,7 @@ public class LogOutput : MonoSingleton<LogOutput>
                             // end.
                             logs = logs.Remove(logs.Length - 2, 2);
                             writer.WriteLine(logs);
+                            writer.Flush();
                             currentSize += logs.Length;
 
                             // Past the limit, further output goes to a new file with a new

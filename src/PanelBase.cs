@@ -128,6 +128,7 @@ public class PanelBase : MonoBehaviour
         App.Instance.RemoveEvent(S1ProtoDef.ID_S1ProtoLoginAck, OnLoginAck);
         App.Instance.RemoveEvent(S1ProtoDef.ID_S1ProtoHeartBeatAck, OnHeartBeatAck);
         App.Instance.RemoveEvent(S1ProtoDef.ID_S1ProtoTeamInfoNotify, OnTeamData);
+        App.Instance.RemoveEvent(S1ProtoDef.ID_S1ProtoNetworkInfoNotify, OnNetworkInfoNotify);
         App.Instance.RemoveEvent(S1ProtoDef.ID_S1ProtoTeamLogoNotify, OnTeamLogoNotify);
         App.Instance.RemoveEvent((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffAddNotify, OnBuffAddNotify);
         App.Instance.RemoveEvent((int)e_Proto_BattleDef.eBattleProto2022_S2C_BuffModifyNotify, OnBuffModifyNotify);
@@ -1148,9 +1149,9 @@ public class PanelBase : MonoBehaviour
         // must have at least buff_uids.Count entries.
         for (int i = 0; i < msg.buff_uids.Count; i++)
         {
-            // A uid of 0 marks an unused slot and is skipped. A uid repeated within one message
-            // makes Dictionary.Add throw.
-            if (msg.buff_uids[i] != 0)
+            // A uid of 0 marks an unused slot and is skipped, as is every buff of an id without a
+            // user. A uid repeated within one message makes Dictionary.Add throw.
+            if (msg.buff_uids[i] != 0 && App.Instance.IsUserExist(msg.role_s0id))
             {
                 Buff buff_new = new Buff();
                 buff_new.m_data.role_uid = msg.role_s0id;

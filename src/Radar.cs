@@ -194,6 +194,7 @@ public class Radar : MonoBehaviour, IPointerClickHandler
             Num.color = m_gray;
             Name.color = m_gray;
             Offline.gameObject.SetActive(true);
+            DeathReason.gameObject.SetActive(false);
             return;
         }
         Num.color = Color.white;

@@ -1062,9 +1062,7 @@ public class RobotItem : MonoBehaviour, IPointerClickHandler
         {
             ServerUI2023.Instance.popManager.CreatePopSync("ServerUI2023/RobotPanel", PopID.ServerUIRobotPanel);
         }
-        // This runs even when popManager is null, so in that case this line throws rather than
-        // skipping.
-        if (ServerUI2023.Instance.popManager.Popup.ContainsKey(PopID.ServerUIRobotPanel))
+        if (ServerUI2023.Instance.popManager != null && ServerUI2023.Instance.popManager.Popup.ContainsKey(PopID.ServerUIRobotPanel))
         {
             ServerUI2023.Instance.popManager.Popup[PopID.ServerUIRobotPanel].GetComponent<RobotPanel>().Init(robot_id);
         }

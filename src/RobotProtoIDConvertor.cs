@@ -186,7 +186,11 @@ public static class RobotProtoIDConvertor {
 			case 59:
 				continue;
 			}
-			m_dic[m_arr[i]] = i;
+			// Slots left at 0 have no robot number, so robot number 0 stays unmapped.
+			if (m_arr[i] != 0)
+			{
+				m_dic[m_arr[i]] = i;
+			}
 		}
 	}
 	/// <summary>

@@ -144,7 +144,8 @@ public class Utility
             RobotTeam = "B";
         }
 
-        int IsBanlance = App.Instance.FindUser_ByUID((ulong)robotid).m_data.m_performance.isBalance;
+        // IDs without a user, such as those outside both ranges, count as not balance.
+        int IsBanlance = App.Instance.FindUser_ByUID((ulong)robotid)?.m_data.m_performance.isBalance ?? 0;
 
         switch (robotnum)
         {

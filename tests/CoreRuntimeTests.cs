@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -126,13 +127,20 @@ public class CoreRuntimeTests
         string path = LogOutput.GetOutPath();
         Debuger.Log(DebugLogEnum.COMMON, "core runtime check {0}", 3);
 
+        // The writer thread writes the lines out every 200 ms while the file stays open.
+        Thread.Sleep(1000);
+        using (StreamReader open = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+        {
+            Assert.Contains("[Common] core runtime check 3", open.ReadToEnd());
+        }
+        Debuger.Log(DebugLogEnum.COMMON, "core runtime check {0}", 4);
         // Quitting waits for the writer thread to write what is left and close the file.
         PlayerLoop.Reset();
         string text = File.ReadAllText(path);
 
         Assert.StartsWith(Application.persistentDataPath + "/Logs/[", path);
         Assert.EndsWith("] RMAutoOutLog.txt", path);
-        Assert.Contains("[Common] core runtime check 3", text);
+        Assert.Contains("[Common] core runtime check 4", text);
     }
 
     [Fact]

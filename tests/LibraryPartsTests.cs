@@ -46,6 +46,7 @@ public class LibraryPartsTests
         Assert.Equal("R3 步兵", Utility.GetRobotNameByRobotId(3));
         App.Instance.FindUser_ByUID(3).m_data.m_performance.isBalance = 1;
         Assert.Equal("R3 平衡步兵", Utility.GetRobotNameByRobotId(3));
+        Assert.Equal("0 ", Utility.GetRobotNameByRobotId(12));
     }
 
     [Fact]

@@ -325,6 +325,22 @@ public class RobotColumnTests
     }
 
     [Fact]
+    public void NetworkInfo_FillsTheRobotsMonitorData_UntilThePanelIsDestroyed()
+    {
+        GameObject root = TestScene.Start();
+        S1ProtoNetworkInfoNotify info = new S1ProtoNetworkInfoNotify();
+        info.robotid = 3;
+        info.delay = 12;
+        TestScene.Receive(S1ProtoDef.ID_S1ProtoNetworkInfoNotify, info);
+        Assert.Equal(12u, App.Instance.FindUser_ByUID(3).m_data.networkMonitorData.total_delay);
+
+        GameObject.Destroy(TestScene.Find(root, "ServerUI2023"));
+        TestScene.Step(1);
+        TestScene.Receive(S1ProtoDef.ID_S1ProtoNetworkInfoNotify, info);
+        Assert.Equal(0u, App.Instance.FindUser_ByUID(3).m_data.networkMonitorData.total_delay);
+    }
+
+    [Fact]
     public void LaunchEntry_HasItsOwnLabel()
     {
         GameObject root = TestScene.Start();

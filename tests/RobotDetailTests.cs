@@ -34,7 +34,12 @@ public class RobotDetailTests
         TestScene.Receive((int)e_Proto_BattleDef.eBattleProto2022_ClientVtmSpeedSync, vtm);
         List<string> gm = TestScene.CaptureGM();
 
+        // A check-in a minute old has passed, also where local time is ahead of UTC.
+        Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+        TimeZoneInfo.ClearCachedData();
         GameObject window = Open(3);
+        Environment.SetEnvironmentVariable("TZ", null);
+        TimeZoneInfo.ClearCachedData();
 
         Assert.Equal("R3 平衡步兵", Text("RobotName"));
         string time = DateTimeOffset.FromUnixTimeSeconds(checkIn).UtcDateTime.ToString("yyyy/MM/dd HH:mm:ss");
@@ -158,7 +163,8 @@ public class RobotDetailTests
         // Two points: one segment between them and a square on each.
         Assert.Equal(3 * 4, PlayerLoop.MeshOf(chart).currentVertCount);
         GameObject numText = Find("ChassisPowerCurve/LineChart/NumText");
-        Input.mousePosition = new Vector3(23 + 20 + chart.rectTransform.rect.x, 55 + 20 + chart.rectTransform.rect.y);
+        // The squares lie where the mesh has them, measured from the chart's centre pivot.
+        Input.mousePosition = new Vector3(23 + 20, 55 + 20);
         TestScene.Step(1);
         Assert.True(numText.activeSelf);
         Assert.Equal("55", numText.GetComponent<TMP_Text>().text);
