@@ -35,10 +35,11 @@ public class RobotDetailTests
         List<string> gm = TestScene.CaptureGM();
 
         // A check-in a minute old has passed, also where local time is ahead of UTC.
+        string zone = Environment.GetEnvironmentVariable("TZ");
         Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
         TimeZoneInfo.ClearCachedData();
         GameObject window = Open(3);
-        Environment.SetEnvironmentVariable("TZ", null);
+        Environment.SetEnvironmentVariable("TZ", zone);
         TimeZoneInfo.ClearCachedData();
 
         Assert.Equal("R3 平衡步兵", Text("RobotName"));
