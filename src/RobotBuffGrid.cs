@@ -41,22 +41,19 @@ public class RobotBuffGrid : MonoBehaviour
 
         if (ev.op == 1)
         {
-            // Buffs that arrive invisible are never created, so later updates for them find no
-            // item.
-            if (ev.buffdata.m_visible == 1)
-            {
-                // Loads synchronously, blocking the frame, then releases the asset after
-                // instantiating a copy.
-                GameObject asset = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/BuffItem").WaitForCompletion();
-                GameObject ro = GameObject.Instantiate(asset);
-                Addressables.Release(asset);
+            // Loads synchronously, blocking the frame, then releases the asset after
+            // instantiating a copy.
+            GameObject asset = Addressables.LoadAssetAsync<GameObject>("ServerUI2023/BuffItem").WaitForCompletion();
+            GameObject ro = GameObject.Instantiate(asset);
+            Addressables.Release(asset);
 
-                ro.transform.SetParent(transform);
+            ro.transform.SetParent(transform);
 
-                RobotBuffItem item = ro.GetComponent<RobotBuffItem>();
-                item.Init((int)buff.m_uid, (int)buff.m_tid, buff.m_left_time, buff.m_max_time, (int)buff.m_level, GetBuffIcon(buff));
-                bufflist.Add(item);
-            }
+            RobotBuffItem item = ro.GetComponent<RobotBuffItem>();
+            item.Init((int)buff.m_uid, (int)buff.m_tid, buff.m_left_time, buff.m_max_time, (int)buff.m_level, GetBuffIcon(buff));
+            // An item is made for every buff, so a later update can show one that arrives hidden.
+            item.SetVisible(buff.m_visible == 1);
+            bufflist.Add(item);
         }
         else if (ev.op == 2)
         {
